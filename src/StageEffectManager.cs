@@ -1,0 +1,99 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Plays the end-of-match cutscene: camera, animators, objects, timed deaths and sounds, then sends
+/// OnEndEffect when it finishes.
+/// </summary>
+public class StageEffectManager : MonoBehaviour
+{
+    [System.Serializable]
+    public class SoundData
+    {
+        public AudioClip clip;
+        public float time;
+    }
+
+    [System.Serializable]
+    public class AnimationData
+    {
+        public Animator animator;
+        public RuntimeAnimatorController controller;
+    }
+
+    [System.Serializable]
+    public class DeadMtrlObjectData
+    {
+        public GameObject obj;
+        public float time;
+    }
+
+    [System.Serializable]
+    public class EffectData
+    {
+        public float effectDuration;
+        public Camera cam;
+        public List<AnimationData> anims = new List<AnimationData>();
+        public List<GameObject> useObjs = new List<GameObject>();
+        public List<DeadMtrlObjectData> deadMtrlObjs = new List<DeadMtrlObjectData>();
+        public List<SoundData> sounds = new List<SoundData>();
+    }
+
+    public EffectData win;
+    public EffectData lose;
+
+    Camera cCamera;
+
+    void Active(EffectData eData)
+    {
+        eData.cam.gameObject.SetActive(true);
+        cCamera = eData.cam;
+
+        for (int i = 0; i < eData.anims.Count; i++)
+        {
+            eData.anims[i].animator.gameObject.SetActive(true);
+            eData.anims[i].animator.runtimeAnimatorController = eData.anims[i].controller;
+            eData.anims[i].animator.enabled = true;
+        }
+
+        for (int i = 0; i < eData.useObjs.Count; i++)
+        {
+            eData.useObjs[i].SetActive(true);
+        }
+
+        for (int i = 0; i < eData.deadMtrlObjs.Count; i++)
+        {
+            eData.deadMtrlObjs[i].obj.SendMessage("DeadWithTimer", eData.deadMtrlObjs[i].time);
+        }
+
+        // Cutscene sounds are gated by the music option but played at the sound volume.
+        if (SaveData.instance.info.option.isPlayMusic)
+        {
+            for (int i = 0; i < eData.sounds.Count; i++)
+            {
+                NGUITools.PlaySound(eData.sounds[i].clip, SaveData.instance.info.option.soundVolume);
+            }
+        }
+
+        // cCamera remembers which camera to turn off when OnTimer fires.
+        Invoke("OnTimer", eData.effectDuration);
+    }
+
+    void Win()
+    {
+        // Win plays the lose data and Lose plays the win data.
+        Active(lose);
+    }
+
+    void Lose()
+    {
+        Active(win);
+    }
+
+    void OnTimer()
+    {
+        SendMessage("OnEndEffect");
+        if (cCamera)
+            cCamera.gameObject.SetActive(false);
+    }
+}
