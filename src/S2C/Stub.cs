@@ -109,7 +109,7 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for VersionReq
 		/// </summary>
-		public delegate bool VersionReqDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.VersionInfo ver	);
+		public delegate bool VersionReqDelegate( 				HostID remote, RmiContext rmiContext, Defined.VersionInfo ver	);
 		/// <summary>
 		/// Fallback for VersionReq and the starting value of the public VersionReq field. Because
 		/// it is static, this one delegate object is shared by every Stub instance. It ignores its
@@ -117,7 +117,7 @@ namespace S2C
 		/// core.ShowNotImplementedRmiWarning.
 		/// </summary>
 		private static VersionReqDelegate defaultVersionReq = new VersionReqDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.VersionInfo ver			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.VersionInfo ver			)
 		{
 			// False here only causes the warning; the message still counts as handled. If a
 			// handler is attached with += instead of being assigned, this fallback stays in the
@@ -160,13 +160,13 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UserInfo
 		/// </summary>
-		public delegate bool UserInfoDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.ServerData data	);
+		public delegate bool UserInfoDelegate( 				HostID remote, RmiContext rmiContext, Defined.ServerData data	);
 		/// <summary>
 		/// UserInfo fallback. The ServerData argument has already been decoded by CustomMarshaler
 		/// when this runs, so the decoding happens whether or not anything uses it.
 		/// </summary>
 		private static UserInfoDelegate defaultUserInfo = new UserInfoDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.ServerData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.ServerData data			)
 		{
 			return false;
 		}
@@ -284,13 +284,13 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for RoomMemberInfo
 		/// </summary>
-		public delegate bool RoomMemberInfoDelegate( 				HostID remote, RmiContext rmiContext, int hostID, string name, S2C.Defined.TankInfo tank, S2C.Defined.CardInfo card	);
+		public delegate bool RoomMemberInfoDelegate( 				HostID remote, RmiContext rmiContext, int hostID, string name, Defined.TankInfo tank, Defined.CardInfo card	);
 		/// <summary>
 		/// RoomMemberInfo fallback. Its first parameter is named hostID but is an int read from the
 		/// payload, not the HostID passed as remote, so a replacement should keep the two apart.
 		/// </summary>
 		private static RoomMemberInfoDelegate defaultRoomMemberInfo = new RoomMemberInfoDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, int hostID, string name, S2C.Defined.TankInfo tank, S2C.Defined.CardInfo card			)
+		delegate (				HostID remote,RmiContext rmiContext, int hostID, string name, Defined.TankInfo tank, Defined.CardInfo card			)
 		{
 			return false;
 		}
@@ -298,12 +298,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for RoomMemberSkill
 		/// </summary>
-		public delegate bool RoomMemberSkillDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.SkillInfo info	);
+		public delegate bool RoomMemberSkillDelegate( 				HostID remote, RmiContext rmiContext, Defined.SkillInfo info	);
 		/// <summary>
 		/// RoomMemberSkill fallback; the decoded SkillInfo is ignored.
 		/// </summary>
 		private static RoomMemberSkillDelegate defaultRoomMemberSkill = new RoomMemberSkillDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.SkillInfo info			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.SkillInfo info			)
 		{
 			return false;
 		}
@@ -443,13 +443,13 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for ResultMatch
 		/// </summary>
-		public delegate bool ResultMatchDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.MvpInfo mvp, S2C.Defined.ResultInfo result	);
+		public delegate bool ResultMatchDelegate( 				HostID remote, RmiContext rmiContext, Defined.MvpInfo mvp, Defined.ResultInfo result	);
 		/// <summary>
 		/// ResultMatch fallback; the MvpInfo and ResultInfo structures are both decoded before it
 		/// runs and then ignored.
 		/// </summary>
 		private static ResultMatchDelegate defaultResultMatch = new ResultMatchDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.MvpInfo mvp, S2C.Defined.ResultInfo result			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.MvpInfo mvp, Defined.ResultInfo result			)
 		{
 			return false;
 		}
@@ -575,12 +575,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateTankCommand
 		/// </summary>
-		public delegate bool UpdateTankCommandDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.TankInfo info, int type	);
+		public delegate bool UpdateTankCommandDelegate( 				HostID remote, RmiContext rmiContext, Defined.TankInfo info, int type	);
 		/// <summary>
 		/// UpdateTankCommand fallback; the TankInfo structure and the int type are ignored.
 		/// </summary>
 		private static UpdateTankCommandDelegate defaultUpdateTankCommand = new UpdateTankCommandDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.TankInfo info, int type			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.TankInfo info, int type			)
 		{
 			return false;
 		}
@@ -588,12 +588,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateMetal
 		/// </summary>
-		public delegate bool UpdateMetalDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.MetalInfo metal	);
+		public delegate bool UpdateMetalDelegate( 				HostID remote, RmiContext rmiContext, Defined.MetalInfo metal	);
 		/// <summary>
 		/// UpdateMetal fallback; the MetalInfo structure is ignored.
 		/// </summary>
 		private static UpdateMetalDelegate defaultUpdateMetal = new UpdateMetalDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.MetalInfo metal			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.MetalInfo metal			)
 		{
 			return false;
 		}
@@ -615,12 +615,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateFriendInfo
 		/// </summary>
-		public delegate bool UpdateFriendInfoDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.FriendData fData	);
+		public delegate bool UpdateFriendInfoDelegate( 				HostID remote, RmiContext rmiContext, Defined.FriendData fData	);
 		/// <summary>
 		/// UpdateFriendInfo fallback; the FriendData structure is ignored.
 		/// </summary>
 		private static UpdateFriendInfoDelegate defaultUpdateFriendInfo = new UpdateFriendInfoDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.FriendData fData			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.FriendData fData			)
 		{
 			return false;
 		}
@@ -641,12 +641,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for CreateCard
 		/// </summary>
-		public delegate bool CreateCardDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.CardInfo info	);
+		public delegate bool CreateCardDelegate( 				HostID remote, RmiContext rmiContext, Defined.CardInfo info	);
 		/// <summary>
 		/// CreateCard fallback; the CardInfo structure is ignored.
 		/// </summary>
 		private static CreateCardDelegate defaultCreateCard = new CreateCardDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.CardInfo info			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.CardInfo info			)
 		{
 			return false;
 		}
@@ -772,12 +772,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateNoticeData
 		/// </summary>
-		public delegate bool UpdateNoticeDataDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.NoticeData data	);
+		public delegate bool UpdateNoticeDataDelegate( 				HostID remote, RmiContext rmiContext, Defined.NoticeData data	);
 		/// <summary>
 		/// UpdateNoticeData fallback; the NoticeData structure is ignored.
 		/// </summary>
 		private static UpdateNoticeDataDelegate defaultUpdateNoticeData = new UpdateNoticeDataDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.NoticeData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.NoticeData data			)
 		{
 			return false;
 		}
@@ -837,12 +837,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateAIInfo
 		/// </summary>
-		public delegate bool UpdateAIInfoDelegate( 				HostID remote, RmiContext rmiContext, int aiSlot, S2C.Defined.AIInfo info	);
+		public delegate bool UpdateAIInfoDelegate( 				HostID remote, RmiContext rmiContext, int aiSlot, Defined.AIInfo info	);
 		/// <summary>
 		/// UpdateAIInfo fallback; aiSlot and the AIInfo structure are ignored.
 		/// </summary>
 		private static UpdateAIInfoDelegate defaultUpdateAIInfo = new UpdateAIInfoDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, int aiSlot, S2C.Defined.AIInfo info			)
+		delegate (				HostID remote,RmiContext rmiContext, int aiSlot, Defined.AIInfo info			)
 		{
 			return false;
 		}
@@ -850,12 +850,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateWaveInfo
 		/// </summary>
-		public delegate bool UpdateWaveInfoDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.WaveData wData	);
+		public delegate bool UpdateWaveInfoDelegate( 				HostID remote, RmiContext rmiContext, Defined.WaveData wData	);
 		/// <summary>
 		/// UpdateWaveInfo fallback; the WaveData structure is ignored.
 		/// </summary>
 		private static UpdateWaveInfoDelegate defaultUpdateWaveInfo = new UpdateWaveInfoDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.WaveData wData			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.WaveData wData			)
 		{
 			return false;
 		}
@@ -876,12 +876,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateRankingData
 		/// </summary>
-		public delegate bool UpdateRankingDataDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.RankingData data	);
+		public delegate bool UpdateRankingDataDelegate( 				HostID remote, RmiContext rmiContext, Defined.RankingData data	);
 		/// <summary>
 		/// UpdateRankingData fallback; the RankingData structure is ignored.
 		/// </summary>
 		private static UpdateRankingDataDelegate defaultUpdateRankingData = new UpdateRankingDataDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.RankingData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.RankingData data			)
 		{
 			return false;
 		}
@@ -889,13 +889,13 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateRankingUser
 		/// </summary>
-		public delegate bool UpdateRankingUserDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.RankingData user	);
+		public delegate bool UpdateRankingUserDelegate( 				HostID remote, RmiContext rmiContext, Defined.RankingData user	);
 		/// <summary>
 		/// UpdateRankingUser fallback. Its parameter is named user but has the same RankingData
 		/// type as in UpdateRankingData.
 		/// </summary>
 		private static UpdateRankingUserDelegate defaultUpdateRankingUser = new UpdateRankingUserDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.RankingData user			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.RankingData user			)
 		{
 			return false;
 		}
@@ -903,13 +903,13 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateRankingFriends
 		/// </summary>
-		public delegate bool UpdateRankingFriendsDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.RankingData data	);
+		public delegate bool UpdateRankingFriendsDelegate( 				HostID remote, RmiContext rmiContext, Defined.RankingData data	);
 		/// <summary>
 		/// UpdateRankingFriends fallback. Five calls here take a single RankingData, so they are
 		/// told apart only by which field gets invoked.
 		/// </summary>
 		private static UpdateRankingFriendsDelegate defaultUpdateRankingFriends = new UpdateRankingFriendsDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.RankingData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.RankingData data			)
 		{
 			return false;
 		}
@@ -930,12 +930,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateMailbox
 		/// </summary>
-		public delegate bool UpdateMailboxDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.MailboxData data	);
+		public delegate bool UpdateMailboxDelegate( 				HostID remote, RmiContext rmiContext, Defined.MailboxData data	);
 		/// <summary>
 		/// UpdateMailbox fallback; the MailboxData structure is ignored.
 		/// </summary>
 		private static UpdateMailboxDelegate defaultUpdateMailbox = new UpdateMailboxDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.MailboxData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.MailboxData data			)
 		{
 			return false;
 		}
@@ -943,13 +943,13 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateSearchID
 		/// </summary>
-		public delegate bool UpdateSearchIDDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.RankingData data	);
+		public delegate bool UpdateSearchIDDelegate( 				HostID remote, RmiContext rmiContext, Defined.RankingData data	);
 		/// <summary>
 		/// UpdateSearchID fallback; its result arrives as a RankingData, the same type the ranking
 		/// calls use.
 		/// </summary>
 		private static UpdateSearchIDDelegate defaultUpdateSearchID = new UpdateSearchIDDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.RankingData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.RankingData data			)
 		{
 			return false;
 		}
@@ -983,12 +983,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateRankingOtherPlayer
 		/// </summary>
-		public delegate bool UpdateRankingOtherPlayerDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.RankingData data	);
+		public delegate bool UpdateRankingOtherPlayerDelegate( 				HostID remote, RmiContext rmiContext, Defined.RankingData data	);
 		/// <summary>
 		/// UpdateRankingOtherPlayer fallback; its RankingData is ignored.
 		/// </summary>
 		private static UpdateRankingOtherPlayerDelegate defaultUpdateRankingOtherPlayer = new UpdateRankingOtherPlayerDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.RankingData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.RankingData data			)
 		{
 			return false;
 		}
@@ -1022,12 +1022,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdatePremiumService
 		/// </summary>
-		public delegate bool UpdatePremiumServiceDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.PremiumServiceInfo info	);
+		public delegate bool UpdatePremiumServiceDelegate( 				HostID remote, RmiContext rmiContext, Defined.PremiumServiceInfo info	);
 		/// <summary>
 		/// UpdatePremiumService fallback; the PremiumServiceInfo structure is ignored.
 		/// </summary>
 		private static UpdatePremiumServiceDelegate defaultUpdatePremiumService = new UpdatePremiumServiceDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.PremiumServiceInfo info			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.PremiumServiceInfo info			)
 		{
 			return false;
 		}
@@ -1035,12 +1035,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateMyFriendOnServer
 		/// </summary>
-		public delegate bool UpdateMyFriendOnServerDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.UserPicData data	);
+		public delegate bool UpdateMyFriendOnServerDelegate( 				HostID remote, RmiContext rmiContext, Defined.UserPicData data	);
 		/// <summary>
 		/// UpdateMyFriendOnServer fallback; the UserPicData structure is ignored.
 		/// </summary>
 		private static UpdateMyFriendOnServerDelegate defaultUpdateMyFriendOnServer = new UpdateMyFriendOnServerDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.UserPicData data			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.UserPicData data			)
 		{
 			return false;
 		}
@@ -1087,12 +1087,12 @@ namespace S2C
 		/// <summary>
 		/// The RMI calling callback class for UpdateInviteRoomInfo
 		/// </summary>
-		public delegate bool UpdateInviteRoomInfoDelegate( 				HostID remote, RmiContext rmiContext, S2C.Defined.InviteData iData	);
+		public delegate bool UpdateInviteRoomInfoDelegate( 				HostID remote, RmiContext rmiContext, Defined.InviteData iData	);
 		/// <summary>
 		/// UpdateInviteRoomInfo fallback; the InviteData structure is ignored.
 		/// </summary>
 		private static UpdateInviteRoomInfoDelegate defaultUpdateInviteRoomInfo = new UpdateInviteRoomInfoDelegate(
-		delegate (				HostID remote,RmiContext rmiContext, S2C.Defined.InviteData iData			)
+		delegate (				HostID remote,RmiContext rmiContext, Defined.InviteData iData			)
 		{
 			return false;
 		}
@@ -1598,7 +1598,7 @@ namespace S2C
 			// inside a case is that call's wire layout.
 			switch(rmiID)
 			{
-				// VersionReq carries a single S2C.Defined.VersionInfo. Like every S2C.Defined
+				// VersionReq carries a single Defined.VersionInfo. Like every Defined
 				// parameter in this method, it is decoded with CustomMarshaler rather than the
 				// built-in Marshaler.
 				case Common.VersionReq:
@@ -1617,7 +1617,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of VersionReq.
-					S2C.Defined.VersionInfo var0;  CustomMarshaler.Read(message,out var0);
+					Defined.VersionInfo var0;  CustomMarshaler.Read(message,out var0);
 					// This runs after the parameter read, so the check sees the offset past the
 					// VersionInfo. The literal "VersionReq" is the same text as
 					// RmiName_VersionReq, so the label matches the other steps of this case.
@@ -1794,7 +1794,7 @@ namespace S2C
 				}
 				break;
 
-				// UserInfo carries one S2C.Defined.ServerData, decoded by CustomMarshaler, which
+				// UserInfo carries one Defined.ServerData, decoded by CustomMarshaler, which
 				// leaves the offset after the whole structure.
 				case Common.UserInfo:
 				{
@@ -1804,7 +1804,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UserInfo.
-					S2C.Defined.ServerData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.ServerData var0;  CustomMarshaler.Read(message,out var0);
 					// This is the only step in the case that looks at the message after the
 					// ServerData read; the case itself never checks what CustomMarshaler.Read did.
 					core.PostCheckReadMessage(message,RmiName_UserInfo);
@@ -2328,9 +2328,9 @@ namespace S2C
 					// Read the second parameter of RoomMemberInfo.
 					string var1="";  Marshaler.Read(message,out var1);
 					// Read the 3th parameter of RoomMemberInfo.
-					S2C.Defined.TankInfo var2;  CustomMarshaler.Read(message,out var2);
+					Defined.TankInfo var2;  CustomMarshaler.Read(message,out var2);
 					// Read the 4th parameter of RoomMemberInfo.
-					S2C.Defined.CardInfo var3;  CustomMarshaler.Read(message,out var3);
+					Defined.CardInfo var3;  CustomMarshaler.Read(message,out var3);
 					// The check runs after all four reads, with the offset past the CardInfo.
 					core.PostCheckReadMessage(message,RmiName_RoomMemberInfo);
 
@@ -2383,7 +2383,7 @@ namespace S2C
 				}
 				break;
 
-				// RoomMemberSkill carries one S2C.Defined.SkillInfo decoded by CustomMarshaler.
+				// RoomMemberSkill carries one Defined.SkillInfo decoded by CustomMarshaler.
 				case Common.RoomMemberSkill:
 				{
 					var	rmiContext=new RmiContext();
@@ -2392,7 +2392,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of RoomMemberSkill.
-					S2C.Defined.SkillInfo var0;  CustomMarshaler.Read(message,out var0);
+					Defined.SkillInfo var0;  CustomMarshaler.Read(message,out var0);
 					// The check follows the SkillInfo read.
 					core.PostCheckReadMessage(message,RmiName_RoomMemberSkill);
 
@@ -3000,9 +3000,9 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of ResultMatch.
-					S2C.Defined.MvpInfo var0;  CustomMarshaler.Read(message,out var0);
+					Defined.MvpInfo var0;  CustomMarshaler.Read(message,out var0);
 					// Read the second parameter of ResultMatch.
-					S2C.Defined.ResultInfo var1;  CustomMarshaler.Read(message,out var1);
+					Defined.ResultInfo var1;  CustomMarshaler.Read(message,out var1);
 					// The check runs after both structure reads.
 					core.PostCheckReadMessage(message,RmiName_ResultMatch);
 
@@ -3548,7 +3548,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateTankCommand.
-					S2C.Defined.TankInfo var0;  CustomMarshaler.Read(message,out var0);
+					Defined.TankInfo var0;  CustomMarshaler.Read(message,out var0);
 					// Read the second parameter of UpdateTankCommand.
 					int var1=0; Marshaler.Read(message,out var1);
 					// The check runs after the trailing int.
@@ -3605,7 +3605,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateMetal.
-					S2C.Defined.MetalInfo var0;  CustomMarshaler.Read(message,out var0);
+					Defined.MetalInfo var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateMetal);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -3709,7 +3709,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateFriendInfo.
-					S2C.Defined.FriendData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.FriendData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateFriendInfo);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -3813,7 +3813,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of CreateCard.
-					S2C.Defined.CardInfo var0;  CustomMarshaler.Read(message,out var0);
+					Defined.CardInfo var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_CreateCard);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -4323,7 +4323,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateNoticeData.
-					S2C.Defined.NoticeData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.NoticeData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateNoticeData);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -4591,7 +4591,7 @@ namespace S2C
 					// Read the first parameter of UpdateAIInfo.
 					int var0=0; Marshaler.Read(message,out var0);
 					// Read the second parameter of UpdateAIInfo.
-					S2C.Defined.AIInfo var1;  CustomMarshaler.Read(message,out var1);
+					Defined.AIInfo var1;  CustomMarshaler.Read(message,out var1);
 					// The check runs after the AIInfo read.
 					core.PostCheckReadMessage(message,RmiName_UpdateAIInfo);
 
@@ -4646,7 +4646,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateWaveInfo.
-					S2C.Defined.WaveData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.WaveData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateWaveInfo);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -4750,7 +4750,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateRankingData.
-					S2C.Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateRankingData);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -4802,7 +4802,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateRankingUser.
-					S2C.Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateRankingUser);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -4855,7 +4855,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateRankingFriends.
-					S2C.Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateRankingFriends);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -4956,7 +4956,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateMailbox.
-					S2C.Defined.MailboxData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.MailboxData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateMailbox);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -5008,7 +5008,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateSearchID.
-					S2C.Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateSearchID);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -5165,7 +5165,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateRankingOtherPlayer.
-					S2C.Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.RankingData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateRankingOtherPlayer);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -5322,7 +5322,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdatePremiumService.
-					S2C.Defined.PremiumServiceInfo var0;  CustomMarshaler.Read(message,out var0);
+					Defined.PremiumServiceInfo var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdatePremiumService);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -5374,7 +5374,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateMyFriendOnServer.
-					S2C.Defined.UserPicData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.UserPicData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateMyFriendOnServer);
 
 					// Call event handler if user want to show RMI and its parameter values.
@@ -5582,7 +5582,7 @@ namespace S2C
 					rmiContext.hostTag = hostTag;
 
 					// Read the first parameter of UpdateInviteRoomInfo.
-					S2C.Defined.InviteData var0;  CustomMarshaler.Read(message,out var0);
+					Defined.InviteData var0;  CustomMarshaler.Read(message,out var0);
 					core.PostCheckReadMessage(message,RmiName_UpdateInviteRoomInfo);
 
 					// Call event handler if user want to show RMI and its parameter values.

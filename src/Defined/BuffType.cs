@@ -1,0 +1,10 @@
+namespace Defined
+{
+	/// <summary>
+	/// What a buff changes.
+	/// </summary>
+	public enum BuffType
+	{
+		SIGHT,
+	}
+}

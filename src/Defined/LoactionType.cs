@@ -1,0 +1,12 @@
+namespace Defined
+{
+	/// <summary>
+	/// The player's location: language and store prices.
+	/// </summary>
+	public enum LoactionType
+	{
+		KOREA,
+		TAIPEI,
+		LATINO_AMERICA,
+	}
+}

@@ -1,0 +1,14 @@
+namespace Defined
+{
+	/// <summary>
+	/// The metals.
+	/// </summary>
+	public enum Metal
+	{
+		NONE,
+		COPPER,
+		IRON,
+		ALUMINIUM,
+		TITANIUM,
+	}
+}

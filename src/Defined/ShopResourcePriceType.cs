@@ -1,0 +1,11 @@
+namespace Defined
+{
+	/// <summary>
+	/// What a shop item is paid with.
+	/// </summary>
+	public enum ShopResourcePriceType
+	{
+		GEM,
+		MONEY,
+	}
+}

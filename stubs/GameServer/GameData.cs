@@ -1,0 +1,30 @@
+// Stand-in for the game's server: its data, read from data.json (a few made-up rows per table).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+/// <summary>
+/// What the server stand-in knows: the data set it sends before the title screen and the local
+/// data of each location.
+/// </summary>
+public class GameData
+{
+	public Defined.XMLDataSet dataSet;
+	public Dictionary<Defined.LoactionType, Defined.LocalData> localData;
+
+	public static JsonSerializerOptions Options = new JsonSerializerOptions {
+		IncludeFields = true,
+		Converters = { new JsonStringEnumConverter() },
+	};
+
+	/// <summary>
+	/// Reads data.json from the given path, or from beside the server's program.
+	/// </summary>
+	public static GameData Load(string path = null)
+	{
+		path = path ?? Path.Combine(AppContext.BaseDirectory, "data.json");
+		return JsonSerializer.Deserialize<GameData>(File.ReadAllText(path), Options);
+	}
+}

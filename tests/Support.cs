@@ -1,0 +1,116 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// What the tests share: the game server stand-in in-process on a free loopback port, and a
+/// fresh engine with the game's scenes, its preferences in a temporary folder, pointed at that
+/// server.
+/// </summary>
+public class Game : IDisposable
+{
+	public GameServer server;
+	public StringWriter log = new StringWriter();
+	TextWriter console;
+
+	public Game(bool startServer = true)
+	{
+		console = Console.Out;
+		Console.SetOut(log);
+		Host.Reset();
+		Host.prefsFolder = Directory.CreateTempSubdirectory("prefs").FullName;
+		Scenes.Register();
+		if (startServer)
+		{
+			server = new GameServer(GameData.Load());
+			server.Start(0);
+			Shared.serverPort = (ushort)server.Port;
+		}
+		Shared.serverIP = "127.0.0.1";
+	}
+
+	/// <summary>
+	/// Runs frames until the condition holds, failing the test after ten seconds.
+	/// </summary>
+	public void RunUntil(Func<bool> condition, string what)
+	{
+		Assert.True(Host.RunUntil(condition, 10), "timed out waiting for " + what + "\n" + log);
+	}
+
+	public void Dispose()
+	{
+		Host.Reset();
+		if (server != null)
+			server.Stop();
+		Console.SetOut(console);
+	}
+}
+
+/// <summary>
+/// Sample values of any type the messages carry, every field filled, and a comparison by content.
+/// </summary>
+public static class Samples
+{
+	public static object Make(Type t, int seed)
+	{
+		if (t == typeof(int)) return seed;
+		if (t == typeof(short)) return (short)seed;
+		if (t == typeof(long)) return seed * 100000L;
+		if (t == typeof(byte)) return (byte)seed;
+		if (t == typeof(bool)) return seed % 2 == 1;
+		if (t == typeof(float)) return seed + 0.5f;
+		if (t == typeof(string)) return "text" + seed;
+		if (t == typeof(Guid)) return new Guid(seed, 1, 2, new byte[8]);
+		if (t == typeof(Vector3)) return new Vector3(seed, seed + 1, seed + 2);
+		if (t.IsEnum)
+		{
+			Array values = Enum.GetValues(t);
+			return values.GetValue(seed % values.Length);
+		}
+		if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+		{
+			IList list = (IList)Activator.CreateInstance(t);
+			list.Add(Make(t.GetGenericArguments()[0], seed + 1));
+			list.Add(Make(t.GetGenericArguments()[0], seed + 2));
+			return list;
+		}
+		if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+		{
+			IDictionary dict = (IDictionary)Activator.CreateInstance(t);
+			dict[Make(t.GetGenericArguments()[0], seed + 1)] = Make(t.GetGenericArguments()[1], seed + 2);
+			return dict;
+		}
+		object o = Activator.CreateInstance(t);
+		int i = 0;
+		foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (!typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType))
+				f.SetValue(o, Make(f.FieldType, seed + ++i));
+		}
+		return o;
+	}
+
+	/// <summary>
+	/// The values of the public fields, recursively, lists and dictionaries item by item.
+	/// </summary>
+	public static string Content(object o)
+	{
+		if (o == null)
+			return "null";
+		Type t = o.GetType();
+		if (t.IsPrimitive || t.IsEnum || o is string || o is Guid)
+			return o.ToString();
+		if (o is IDictionary)
+			return "{" + string.Join(",", ((IDictionary)o).Keys.Cast<object>().Select(k => Content(k) + ":" + Content(((IDictionary)o)[k]))) + "}";
+		if (o is IEnumerable)
+			return "[" + string.Join(",", ((IEnumerable)o).Cast<object>().Select(Content)) + "]";
+		return t.Name + "(" + string.Join(",", t.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + "=" + Content(f.GetValue(o)))) + ")";
+	}
+}
