@@ -184,8 +184,8 @@ public class ActiveHelthManager : MonoBehaviour
         if (objectState.isDead)
         {
             BroadcastMessage("Dead");
-            // A missing attacker is reported as Defined.NULL so the death can still be sent.
-            SendMessage("OnDead", lastAttacker ? lastAttacker.identifier : Defined.NULL, SendMessageOptions.DontRequireReceiver);
+            // A missing attacker is reported as 0 so the death can still be sent.
+            SendMessage("OnDead", lastAttacker ? lastAttacker.identifier : 0, SendMessageOptions.DontRequireReceiver);
         }
     }
 

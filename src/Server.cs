@@ -1247,6 +1247,7 @@ public class Server : MonoBehaviour
 		p2pReceive.ActiveErect = new C2C.Stub.ActiveErectDelegate(P2PReceiveActiveErect);
         p2pReceive.ActiveSkill = new C2C.Stub.ActiveSkillDelegate(P2PReceiveActiveSkill);
 		p2pReceive.ActiveHeal = new C2C.Stub.ActiveHealDelegate(P2PReceiveActiveHeal);
+		p2pReceive.ActiveBuff = new C2C.Stub.ActiveBuffDelegate(P2PReceiveActiveBuff);
         p2pReceive.ActiveStageBomber = new C2C.Stub.ActiveStageBomberDelegate(P2PReceiveActiveStageBomb);
 
 		p2pReceive.UpdateAITarget = new C2C.Stub.UpdateAITargetDelegate(P2PReceiveUpdateAITarget);
@@ -2146,7 +2147,7 @@ public class Server : MonoBehaviour
 		if(!CharacterMessageBox.IsActive())
             CharacterMessageBox.instance.Active(StringTable.instance.GetString("buyComplete"));
 
-        return false;
+        return true;
 	}
 
 	private bool ReceiveAchieveComplete(HostID remote, RmiContext rmiContext, int type)
@@ -2159,7 +2160,7 @@ public class Server : MonoBehaviour
 		}
 
 		Shared.AchieveAlram(type);
-		return false;
+		return true;
 	}
 	#region 로그인 처리
     private bool ReceiveJoinResult(HostID remote, RmiContext rmiContext, int result)
@@ -2208,7 +2209,7 @@ public class Server : MonoBehaviour
 
 	        var msgStr = StringTable.instance.GetString("msgLoginFailed");
 	        TitleCommand.instance.ui.stateLabel.text = msgStr;
-	        if (false == NGUITools.GetActive(TitleCommand.instance.ui.loginRootgames.gameObject))
+	        if (false == NGUITools.GetActive(TitleCommand.instance.ui.loginEvrenix.gameObject))
 	        {
 		        NGUITools.SetActive(TitleCommand.instance.ui.loginButtons.gameObject, true);
 	        }
@@ -2232,7 +2233,7 @@ public class Server : MonoBehaviour
             var msgStr = StringTable.instance.GetString("msgLoginFailed");
             TitleCommand.instance.ui.stateLabel.text = msgStr;
             
-            if (false == NGUITools.GetActive(TitleCommand.instance.ui.loginRootgames.gameObject))
+            if (false == NGUITools.GetActive(TitleCommand.instance.ui.loginEvrenix.gameObject))
 	        {
 		        NGUITools.SetActive(TitleCommand.instance.ui.loginButtons.gameObject, true);
 	        }
@@ -2513,7 +2514,7 @@ public class Server : MonoBehaviour
 	private bool ReceiveUpdateTankRank(HostID remote, RmiContext rmiContext, short tankRank)
     {
         ServerData.instance.UpdateTankRank(tankRank);
-        return false;
+        return true;
     }
 
 	private bool ReceiveUpdateRank(HostID remote, RmiContext rmiContext, int rank)
@@ -2959,7 +2960,7 @@ public class Server : MonoBehaviour
 	
 	private void SendRequestInviteFriend(int slot)
 	{
-		send.RequestAddAI(HostID.HostID_Server, RmiContext.ReliableSend, slot);
+		send.RequestInviteFriend(HostID.HostID_Server, RmiContext.ReliableSend, slot);
 
 	}
 	private void SendRequestDeleteAI(int aiSlot)

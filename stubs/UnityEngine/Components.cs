@@ -110,7 +110,6 @@ namespace UnityEngine
 		bool playing = true;
 
 		public int particleCount { get { return 0; } }
-		public bool isPlaying { get { return playing; } }
 
 		public void Play() { playing = true; }
 		public void Stop() { playing = false; }
@@ -119,7 +118,6 @@ namespace UnityEngine
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
-		public Color color = Color.white;
 	}
 
 	public class Projector : Behaviour
@@ -130,8 +128,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f;
-
 		// The enabled camera on an active object tagged "MainCamera".
 		public static Camera main
 		{

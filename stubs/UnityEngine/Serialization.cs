@@ -51,7 +51,8 @@ namespace UnityEngine
 	{
 		static bool Wirable(Type t)
 		{
-			return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) || Serialized.IsPlain(t);
+			return t == typeof(GameObject) || Serialized.IsPlain(t)
+				|| (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour));
 		}
 
 		internal static void Wire(Component c)
