@@ -122,19 +122,23 @@ public static class Program
 	}
 
 	/// <summary>
-	/// A handler's argument as the UI would pass it: a whole number, a decimal number, a bool or text.
+	/// A handler's argument as the UI would pass it: a whole number, a decimal number, a bool, a guid or
+	/// text.
 	/// </summary>
 	static object Argument(string text)
 	{
 		int i;
 		float f;
 		bool b;
+		System.Guid g;
 		if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
 			return i;
 		if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out f))
 			return f;
 		if (bool.TryParse(text, out b))
 			return b;
+		if (System.Guid.TryParse(text, out g))
+			return g;
 		return text;
 	}
 
@@ -152,6 +156,7 @@ public static class Program
 			UISprite sprite = go.GetComponent<UISprite>();
 			UIInput input = go.GetComponent<UIInput>();
 			UIToggle toggle = go.GetComponent<UIToggle>();
+			UITextList list = go.GetComponent<UITextList>();
 			if (label != null)
 				sb.Append(" label=\"").Append(label.text).Append('"');
 			if (sprite != null)
@@ -160,6 +165,8 @@ public static class Program
 				sb.Append(" input=\"").Append(input.value).Append('"');
 			if (toggle != null)
 				sb.Append(" toggle=").Append(toggle.value);
+			if (list != null)
+				sb.Append(" lines=\"").Append(string.Join(" | ", list.lines)).Append('"');
 			sb.Append('\n');
 		}
 		Console.Write(sb.Append("--- end ---\n").ToString());

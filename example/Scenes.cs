@@ -5,13 +5,19 @@ using UnityEngine;
 /// Registers a builder for each scene of the game with the engine stand-in. Each builder makes
 /// the scene's objects and their components, wired as the editor would have wired them.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	public const string First = "precontact";
+
+	static partial void RegisterFactory();
+	static partial void RegisterBattle();
 
 	public static void Register()
 	{
 		Host.RegisterScene(First, BuildPreContact);
+		Host.RegisterScene("title", BuildTitle);
+		RegisterFactory();
+		RegisterBattle();
 	}
 
 	/// <summary>

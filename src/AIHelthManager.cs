@@ -40,7 +40,7 @@ public class AIHelthManager : MonoBehaviour
                 Damage(9999);
             }
             //not ai or not self attack
-            else if (bullet.shooter != gameObject && lastHitBulletID != bullet.bulletID)
+            else if (bullet.shooter != objectState && lastHitBulletID != bullet.bulletID)
             {
 				lastHitBulletID = bullet.bulletID;
 				

@@ -280,7 +280,7 @@ public class AIMoveManager : MonoBehaviour
 
                     if (cSpeed != 0)
                     {
-                        transform.Translate(transform.forward * cSpeed * 0.1f * Time.smoothDeltaTime);
+                        transform.Translate(Vector3.forward * cSpeed * 0.1f * Time.smoothDeltaTime);
                         UpdateMoveParticle(true);
                     }
                     else

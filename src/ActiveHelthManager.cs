@@ -33,7 +33,7 @@ public class ActiveHelthManager : MonoBehaviour
         {
             BulletInfo bulletInfo = col.gameObject.GetComponent<BulletInfo>();
             // 자신 총알 무시 & 중복 처리 무시
-            if (bulletInfo.shooter != gameObject && lastHitBulletID != bulletInfo.bulletID)
+            if (bulletInfo.shooter != objectState && lastHitBulletID != bulletInfo.bulletID)
             {
                 // Recorded before the alliance check, so an allied bullet also counts as the last
                 // one seen and a second trigger from it is skipped.
@@ -193,7 +193,8 @@ public class ActiveHelthManager : MonoBehaviour
     {
         DummyObject.instance.Spawn(Shared.tankSmokeParticle, transform.position, transform.rotation);
         DummyObject.instance.Spawn(Shared.tankDestoryParticle, transform.position, transform.rotation);
-        AudioSource.PlayClipAtPoint(Shared.tankDestroySound, transform.position);
+        if (SaveData.instance.info.option.isPlayMusic)
+            AudioSource.PlayClipAtPoint(Shared.tankDestroySound, transform.position, SaveData.instance.info.option.soundVolume);
         rigidbody.AddExplosionForce(2500f, transform.position +
             Quaternion.Euler(0, Random.Range(0f, 360f), 0) * Vector3.forward * Random.Range(0f, 1f), 3f, 100f);
 

@@ -208,10 +208,10 @@ public class GameStageCampain : GameStage {
 					camMgr.SetTarget(roomMember.objectState, true);
 					tankInstance.SendMessage("PlayerTank");
 				}
+			}
 
-				for(int index=0; index<moveAIInfo.path.Length; index++) {
-					path.Add(moveAIInfo.path[index].position);
-				}
+			for(int index=0; index<moveAIInfo.path.Length; index++) {
+				path.Add(moveAIInfo.path[index].position);
 			}
 
 			// Bunkers take identifiers after the players and before any wave. LoadComplete is sent
@@ -787,6 +787,7 @@ public class GameStageCampain : GameStage {
 				NGUITools.PlaySound(Shared.warningSound, SaveData.instance.info.option.soundVolume);
 				BgmManager.instance.CamapainBossBgm();
 				isBossGen = true;
+				bossAlertPhaze = 0;
 				
 				for(int i=0; i<waveInfo.count; i++) {
 					CreateMob(waveInfo.type, waveInfo.genGroup, waveInfo.modulus, true);

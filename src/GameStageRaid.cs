@@ -252,8 +252,6 @@ public class GameStageRaid : GameStage
 								NGUITools.SetActive(GameMode.instance.ui.alert.gameObject, false);
 							}
 
-							// Not reset anywhere in this class, so once it passes 2 later boss
-							// spawns go straight to the hide branch.
 							bossAlertPhaze++;
 						}
 						else
@@ -709,6 +707,7 @@ public class GameStageRaid : GameStage
 				BgmManager.instance.CamapainBossBgm();
 
 				isBossGen = true;
+				bossAlertPhaze = 0;
 
 				for (int i = 0; i < waveInfo.count; ++i)
 					CreateMob(waveInfo.type, waveInfo.genGroup, waveInfo.modulus, true);

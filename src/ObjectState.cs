@@ -144,7 +144,7 @@ public class ObjectState : MonoBehaviour
         }
         else if (curBuff.value <= addBuff.value)
         {
-            // ApplyBuff adds the new value on top without releasing the old one first.
+            ReleaseBuff(curBuff);
             curBuff.value = addBuff.value;
             curBuff.time = addBuff.time;
             ApplyBuff(addBuff);

@@ -78,7 +78,7 @@ public class StageBomberSystem : MonoBehaviour
                 // Random offset of up to 10 on x and z around the target; the direction then
                 // points the bomber back over the target.
                 bomberPosition = objectTransform.transform.position + new Vector3(Random.Range(-10.0f, 10.0f),
-                    objectTransform.position.y, Random.Range(-10.0f, 10.0f));
+                    0.0f, Random.Range(-10.0f, 10.0f));
                 bomberDirection = (objectTransform.transform.position - bomberPosition).normalized;
             }
         }

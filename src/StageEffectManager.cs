@@ -81,13 +81,12 @@ public class StageEffectManager : MonoBehaviour
 
     void Win()
     {
-        // Win plays the lose data and Lose plays the win data.
-        Active(lose);
+        Active(win);
     }
 
     void Lose()
     {
-        Active(win);
+        Active(lose);
     }
 
     void OnTimer()

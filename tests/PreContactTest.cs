@@ -12,7 +12,7 @@ public class PreContactTest
 			Host.LoadScene(Scenes.First);
 			PreContact pre = Host.Find("PreContact").GetComponent<PreContact>();
 			game.RunUntil(() => pre.isContactComplete, "the local data");
-			Host.Frame();
+			game.RunUntil(() => TitleCommand.instance != null, "the title scene");
 
 			Defined.XMLDataSet data = game.server.data.dataSet;
 			Assert.Equal(data.tanks.Select(t => t.index).OrderBy(i => i), TankTable.instance.items.Select(t => t.index));
@@ -28,7 +28,6 @@ public class PreContactTest
 			Assert.Same(GameObject.Find("Table").transform, TankTable.instance.transform.parent);
 			Assert.Contains("Updated Xml Data!", game.log.ToString());
 			Assert.Contains("Updated Language Data!!", game.log.ToString());
-			Assert.Contains("'title'", game.log.ToString());
 		}
 	}
 

@@ -26,6 +26,8 @@ public class Game : IDisposable
 		Console.SetOut(log);
 		Host.Reset();
 		Host.prefsFolder = Directory.CreateTempSubdirectory("prefs").FullName;
+		// A new device: SaveData loads again from the empty preferences.
+		typeof(SaveData).GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Scenes.Register();
 		if (startServer)
 		{
@@ -112,5 +114,45 @@ public static class Samples
 		if (o is IEnumerable)
 			return "[" + string.Join(",", ((IEnumerable)o).Cast<object>().Select(Content)) + "]";
 		return t.Name + "(" + string.Join(",", t.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + "=" + Content(f.GetValue(o)))) + ")";
+	}
+}
+
+/// <summary>
+/// A second player driven through the first commit's own C2S proxy and S2C stub, without an engine.
+/// </summary>
+internal class RawClient : IDisposable
+{
+	public Nettention.Proud.NetClient net = new Nettention.Proud.NetClient();
+	public C2S.Proxy send = new C2S.Proxy();
+	public S2C.Stub receive = new S2C.Stub();
+	public int? loginResult;
+
+	public RawClient(int port)
+	{
+		net.AttachProxy(send);
+		net.AttachStub(receive);
+		receive.LoginResult = (remote, context, result) => { loginResult = result; return true; };
+		Nettention.Proud.NetConnectionParam param = new Nettention.Proud.NetConnectionParam();
+		param.protocolVersion = GameServer.ProtocolVersion;
+		param.serverIP = "127.0.0.1";
+		param.serverPort = (ushort)port;
+		net.Connect(param);
+		WaitFor(() => net.LocalHostID != Nettention.Proud.HostID.HostID_None);
+	}
+
+	public void WaitFor(Func<bool> condition)
+	{
+		System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+		while (!condition() && watch.Elapsed.TotalSeconds < 10)
+		{
+			net.FrameMove();
+			System.Threading.Thread.Sleep(2);
+		}
+		Assert.True(condition());
+	}
+
+	public void Dispose()
+	{
+		net.Disconnect();
 	}
 }

@@ -6,13 +6,20 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 
 /// <summary>
-/// What the server stand-in knows: the data set it sends before the title screen and the local
-/// data of each location.
+/// What the server stand-in knows: the data set it sends before the title screen, the local data
+/// of each location, and the accounts and texts it starts with.
 /// </summary>
 public class GameData
 {
 	public Defined.XMLDataSet dataSet;
 	public Dictionary<Defined.LoactionType, Defined.LocalData> localData;
+	// The version the server requires of clients.
+	public Defined.VersionInfo version;
+	// What a new account starts with.
+	public Defined.ServerData newUser;
+	// Accounts that exist when the server starts.
+	public List<GameServer.User> users = new List<GameServer.User>();
+	public Defined.NoticeData notices;
 
 	public static JsonSerializerOptions Options = new JsonSerializerOptions {
 		IncludeFields = true,

@@ -104,6 +104,11 @@ public class UIGrid : MonoBehaviour
 public class UITweener : MonoBehaviour
 {
 	public int tweenGroup;
+	public float duration = 1f;
+
+	// Told by SendMessage when the tween reaches its end (NGUI's eventReceiver and callWhenFinished).
+	public GameObject eventReceiver;
+	public string callWhenFinished;
 
 	// Where the tween stands: 0 at its beginning, 1 at its end.
 	public float factor;
@@ -116,12 +121,29 @@ public class UITweener : MonoBehaviour
 		playingForward = forward;
 		enabled = true;
 	}
+
+	void Update()
+	{
+		float step = duration > 0f ? Time.deltaTime / duration : 1f;
+		factor = Mathf.Clamp01(factor + (playingForward ? step : -step));
+		OnUpdate(factor);
+		if (factor == (playingForward ? 1f : 0f))
+		{
+			enabled = false;
+			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
+				eventReceiver.SendMessage(callWhenFinished, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	protected virtual void OnUpdate(float factor) { }
 }
 
 public class TweenPosition : UITweener
 {
 	public Vector3 from;
 	public Vector3 to;
+
+	protected override void OnUpdate(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
 }
 
 public class UIPlaySound : MonoBehaviour

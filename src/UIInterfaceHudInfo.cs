@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A tank's team flag HUD.
+/// </summary>
+public class UIInterfaceHudInfo : MonoBehaviour
+{
+	public UISprite teamFlag;
+}

@@ -1,0 +1,159 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The title scene: connect, version check, login or a new account, then on to the next scene.
+/// </summary>
+public class TitleTest
+{
+	static TitleCommand StartTitle(Game game)
+	{
+		Host.LoadScene(Scenes.First);
+		game.RunUntil(() => TitleCommand.instance != null, "the title scene");
+		Host.Frame();
+		return TitleCommand.instance;
+	}
+
+	static void Type(UIInput input, string text)
+	{
+		input.value = text;
+		UIInput.current = input;
+	}
+
+	/// <summary>
+	/// Logs in by e-mail as the given id and password (mode 0).
+	/// </summary>
+	static void EmailLogin(TitleCommand title, string id, string password)
+	{
+		title.OnBtnEvrenixLogin();
+		Type(title.ui.loginEvrenix.id, id);
+		Type(title.ui.loginEvrenix.password, password);
+		title.OnLogin();
+	}
+
+	[Fact]
+	public void ANewAccountLogsInAndTheNextStartLogsInByItself()
+	{
+		using (Game game = new Game())
+		{
+			TitleCommand title = StartTitle(game);
+			EmailLogin(title, "newbie@example.com", string.Empty);
+			game.RunUntil(() => title.ui.registerNewMember.gameObject.activeSelf, "the new-account window");
+
+			Type(title.ui.registerNewMember.id, "newbie@example.com");
+			Type(title.ui.registerNewMember.password, "pw1");
+			Type(title.ui.registerNewMember.passwordConfirm, "pw1");
+			title.OnSubmitNewAccount();
+			game.RunUntil(() => Server.instance.IsComplete() && ServerData.instance.nickName == "newbie", "login and the nickname");
+			game.RunUntil(() => title.ui.stateLabel.text == StringTable.instance.GetString("completeserver"), "the complete state");
+			Assert.Equal("Nickname : newbie", title.ui.userName.text);
+			Assert.Equal("newbie", game.server.users["newbie@example.com"].data.nickname);
+			Assert.False(ServerData.instance.isClearTutorial);
+
+			// The notice: page 1 of 2, only the right arrow.
+			game.RunUntil(() => title.ui.notice.gameObject.activeSelf, "the notice");
+			Assert.Equal("1 / 2", title.ui.notice.noticeIndex.text);
+			Assert.False(title.ui.notice.noticeLeftPageBtn.gameObject.activeSelf);
+			title.NextNotice();
+			Assert.Equal("2 / 2", title.ui.notice.noticeIndex.text);
+			Assert.False(title.ui.notice.noticeRightPageBtn.gameObject.activeSelf);
+			title.CloseNotice();
+			Assert.False(title.ui.notice.gameObject.activeSelf);
+
+			// A new player goes to the training center.
+			title.NextAction();
+			Host.Frame();
+			Assert.Contains("Load scene : trainingcenter", game.log.ToString());
+
+			// The next start logs in with the saved account, no input.
+			Host.Reset();
+			title = StartTitle(game);
+			game.RunUntil(() => Server.instance.IsComplete(), "the saved login");
+			Assert.Equal("newbie@example.com", SaveData.instance.info.id);
+			Assert.Equal("newbie", ServerData.instance.nickName);
+		}
+	}
+
+	[Fact]
+	public void LoginResultsEachShowTheirWindowOrMessage()
+	{
+		using (Game game = new Game())
+		{
+			// -1: a wrong password shows msgLoginFailed and the login buttons again.
+			TitleCommand title = StartTitle(game);
+			EmailLogin(title, "veteran@example.com", "wrong");
+			game.RunUntil(() => Server.instance.serverState == Server.ServerState.SS_LOGINFAILED, "the failed login");
+			Assert.Equal(StringTable.instance.GetString("msgLoginFailed"), title.ui.stateLabel.text);
+
+			// An invalid e-mail is refused before anything is sent.
+			SaveData.instance.info.id = string.Empty;
+			EmailLogin(title, "not-an-email", string.Empty);
+			Assert.True(CharacterMessageBox.IsActive());
+			Assert.Equal(StringTable.instance.GetString("inputid"), CharacterMessageBox.instance.message.text);
+			CharacterMessageBox.instance.Inactive();
+
+			// -3: creating an account that exists.
+			title.OnNewMemberRegister();
+			Type(title.ui.registerNewMember.id, "veteran@example.com");
+			Type(title.ui.registerNewMember.password, "x");
+			Type(title.ui.registerNewMember.passwordConfirm, "x");
+			title.OnSubmitNewAccount();
+			game.RunUntil(() => title.ui.stateLabel.text == StringTable.instance.GetString("msgExistAccount"), "msgExistAccount");
+
+			// Empty fields on the new-account form.
+			Type(title.ui.registerNewMember.id, string.Empty);
+			title.OnSubmitNewAccount();
+			Host.Frame();
+			Assert.Equal("Try Again!", CharacterMessageBox.instance.message.text);
+			CharacterMessageBox.instance.Inactive();
+
+			// 3: an account without a password opens the new-password window; setting one logs out
+			// with succSetPassword.
+			SaveData.instance.info.id = string.Empty;
+			EmailLogin(title, "legacy@example.com", string.Empty);
+			game.RunUntil(() => title.ui.newPassword.gameObject.activeSelf && Server.instance.IsComplete(), "the new-password window");
+			Assert.Equal("legacy@example.com", title.ui.newPassword.id.value);
+			Type(title.ui.newPassword.password, "newpw");
+			Type(title.ui.newPassword.passwordConfirm, "newpw");
+			title.OnSubmitNewPassword();
+			game.RunUntil(() => ServerAlert.IsActive(), "the password alert");
+			Assert.Equal(StringTable.instance.GetString("succSetPassword"), ServerAlert.instance.message.text);
+			Assert.Equal("newpw", game.server.users["legacy@example.com"].password);
+		}
+	}
+
+	[Fact]
+	public void ASecondLoginOfTheSameAccountIsRefused()
+	{
+		using (Game game = new Game())
+		{
+			TitleCommand title = StartTitle(game);
+			EmailLogin(title, "veteran@example.com", "secret");
+			game.RunUntil(() => Server.instance.IsComplete(), "the first login");
+
+			// Another device logs in to the same account through the first commit's own proxy.
+			RawClient other = new RawClient(game.server.Port);
+			other.send.Login(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, "veteran@example.com", "secret", 0);
+			other.WaitFor(() => other.loginResult.HasValue);
+			Assert.Equal(-4, other.loginResult.Value);
+			other.Dispose();
+		}
+	}
+
+	[Fact]
+	public void AVersionTheClientDoesNotAcceptStopsAtVersionFailed()
+	{
+		using (Game game = new Game())
+		{
+			game.server.data.version = new Defined.VersionInfo { major = GameVersion.MAJOR + 1 };
+			SaveData.instance.info.id = "veteran@example.com";
+			TitleCommand title = StartTitle(game);
+			game.RunUntil(() => ServerAlert.IsActive(), "the version alert");
+			Assert.Equal(StringTable.instance.GetString("versionFailed"), title.ui.stateLabel.text);
+			Assert.Equal(StringTable.instance.GetString("versionFailMsg"), ServerAlert.instance.message.text);
+			Assert.Single(Host.openedURLs);
+			Assert.Equal(Server.ServerState.SS_VERSIONCHECKFAILED, Server.instance.serverState);
+		}
+	}
+}
