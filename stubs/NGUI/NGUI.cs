@@ -36,7 +36,8 @@ public class UIAtlas : MonoBehaviour
 public class UISprite : UIWidget
 {
 	public string spriteName = "";
-	public UIAtlas atlas;
+	// Set by code from an atlas prefab, never wired as a child of its own.
+	[System.NonSerialized] public UIAtlas atlas;
 
 	public void MakePixelPerfect()
 	{

@@ -177,10 +177,34 @@ namespace UnityEngine
 
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 
+		// A prefab may name a component of an assembly nothing has touched yet (NGUI while the game's
+		// static fields load): load every assembly the loaded ones reference.
+		static void LoadReferences()
+		{
+			HashSet<string> seen = new HashSet<string>();
+			Queue<Assembly> queue = new Queue<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+			while (queue.Count > 0)
+			{
+				foreach (AssemblyName reference in queue.Dequeue().GetReferencedAssemblies())
+				{
+					if (!seen.Add(reference.FullName))
+						continue;
+					try
+					{
+						queue.Enqueue(Assembly.Load(reference));
+					}
+					catch (Exception)
+					{
+					}
+				}
+			}
+		}
+
 		internal static Type FindType(string name)
 		{
 			if (types.TryGetValue(name, out Type found))
 				return found;
+			LoadReferences();
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				Type[] all;

@@ -79,7 +79,18 @@ namespace UnityEngine
 						f.SetValue(target, list);
 					}
 					for (int i = 0; i < list.Count; i++)
-						list[i] = Fill(list[i], elem, f.Name + "[" + i + "]", host, chain);
+					{
+						// A [Serializable] element's own objects go under a child named after it.
+						string name = f.Name + "[" + i + "]";
+						GameObject elemHost = host;
+						if (Serialized.IsPlain(elem))
+						{
+							Transform existing = host.transform.Find(name);
+							elemHost = existing != null ? existing.gameObject : new GameObject(name, host.inert);
+							elemHost.transform.SetParent(host.transform, false);
+						}
+						list[i] = Fill(list[i], elem, name, elemHost, chain);
+					}
 				}
 				else if (Wirable(ft) && !chain.Contains(ft))
 					f.SetValue(target, Fill(v, ft, f.Name, host, chain));
