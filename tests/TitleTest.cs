@@ -156,4 +156,39 @@ public class TitleTest
 			Assert.Equal(Server.ServerState.SS_VERSIONCHECKFAILED, Server.instance.serverState);
 		}
 	}
+
+	[Fact]
+	public void AgreementCreditsAndQuit()
+	{
+		using (Game game = new Game())
+		{
+			TitleCommand title = StartTitle(game);
+			// One toggle is not enough; both save the agreement and show the title.
+			title.toggleUsingAgree.value = true;
+			title.OnToggleAgreement();
+			Assert.False(SaveData.instance.info.isAgree);
+			title.togglePersonalAgree.value = true;
+			title.OnToggleAgreement();
+			Assert.True(SaveData.instance.info.isAgree);
+			Assert.True(title.panelTitle.activeSelf);
+			Assert.False(title.panelAgreement.activeSelf);
+
+			title.OnCredit();
+			Assert.True(title.ui.credit.gameObject.activeSelf);
+			title.OffCredit();
+			Assert.False(title.ui.credit.gameObject.activeSelf);
+
+			// Escape asks; No closes the question, Yes quits.
+			Host.HoldKey(KeyCode.Escape);
+			Host.Frame();
+			Assert.Equal(StringTable.instance.GetString("quitmessage"), AlertYesNo.instance.message.text);
+			AlertYesNo.instance.OnNo();
+			Host.Frame();
+			Assert.False(AlertYesNo.IsActive());
+			Host.HoldKey(KeyCode.Escape);
+			Host.Frame();
+			AlertYesNo.instance.OnYes();
+			Assert.True(Host.quitRequested);
+		}
+	}
 }
