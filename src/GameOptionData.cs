@@ -3,31 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Game settings from the data set's config (PreContact fills them). Persistent singleton.
 /// </summary>
-public class GameOptionData : MonoBehaviour
+public class GameOptionData : PersistentSingleton<GameOptionData>
 {
-	private static GameOptionData s_instance = null;
-
-	public static GameOptionData instance {
-		get {
-			if(s_instance == null) {
-				GameObject go = new GameObject("GameOptionData");
-				s_instance = go.AddComponent<GameOptionData>();
-			}
-			return s_instance;
-		}
-	}
-
-	void Awake() {
-		if (s_instance == null) {
-			s_instance = this;
-			DontDestroyOnLoad(gameObject);
-		}
-		else if (s_instance != this) {
-			Debug.LogError("GameOptionData is singleton");
-			Destroy(gameObject);
-		}
-	}
-
 	public float DiffHorizontal;
 	public float DiffVertical;
 	public float CAM_INIT_DISTANCE;

@@ -5,32 +5,12 @@ using System.Collections.Generic;
 /// The game's texts by key, loaded once from Resources Table/StringTable ("key text" a line, a tab
 /// between, \n for a line break). Persistent like the other tables.
 /// </summary>
-public class StringTable : MonoBehaviour
+public class StringTable : PersistentSingleton<StringTable>
 {
-	private static StringTable s_instance = null;
-
-	public static StringTable instance {
-		get {
-			if(s_instance == null) {
-				GameObject go = new GameObject("StringTable");
-				s_instance = go.AddComponent<StringTable>();
-			}
-			return s_instance;
-		}
-	}
-
 	private Dictionary<string, string> strings = new Dictionary<string, string>();
 
-	void Awake() {
-		if (s_instance == null) {
-			s_instance = this;
-			DontDestroyOnLoad(gameObject);
-		}
-		else if (s_instance != this) {
-			Debug.LogError("StringTable is singleton");
-			Destroy(gameObject);
-			return;
-		}
+	protected override void Awake() {
+		base.Awake();
 		TextAsset text = Resources.Load("Table/StringTable", typeof(TextAsset)) as TextAsset;
 		foreach (string line in text.text.Split('\n')) {
 			int tab = line.IndexOf('\t');
