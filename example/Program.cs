@@ -122,11 +122,14 @@ public static class Program
 	}
 
 	/// <summary>
-	/// A handler's argument as the UI would pass it: a whole number, a decimal number, a bool, a guid or
-	/// text.
+	/// A handler's argument as the UI would pass it: a whole number, a decimal number, a bool, a guid,
+	/// @path for the UIWidget of the active object there, or text.
 	/// </summary>
 	static object Argument(string text)
 	{
+		GameObject widget = text.StartsWith("@") ? Host.Find(text.Substring(1)) : null;
+		if (widget != null && widget.GetComponent<UIWidget>() != null)
+			return widget.GetComponent<UIWidget>();
 		int i;
 		float f;
 		bool b;

@@ -10,7 +10,8 @@ public static partial class Scenes
 
 	/// <summary>
 	/// FactoryUICommand with its screens wired: one menu button a tab, ten ranking rows, eight
-	/// friend rows, four invite rows of two friends; the windows that open later start hidden.
+	/// friend rows, four mails a mailbox page, four invite rows of two friends; the windows that
+	/// open later start hidden.
 	/// </summary>
 	static void BuildFactory()
 	{
@@ -35,6 +36,7 @@ public static partial class Scenes
 		ui.social.friends.items = new UIInterfaceFactoryRankingSlotItem[8];
 		Host.Wire(ui.social.friends);
 		ui.social.mailbox.mailList.gameObject.AddComponent<TweenPosition>().enabled = false;
+		ui.social.mailbox.mailList.maxPerLine = 4;
 
 		UIInterfaceFactoryPlayerInviteList list = ui.invite.list;
 		list.rows = new UIInterfaceFactoryPlayerInviteItem[4];

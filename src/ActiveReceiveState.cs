@@ -62,6 +62,16 @@ public class ActiveReceiveState : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Dead without a hit is the owner leaving the room (Server's P2PMemberLeave): the tank counts
+	/// as dead, so nothing targets it any more.
+	/// </summary>
+	void Dead()
+	{
+		if (objectState.isAlive)
+			objectState.AddDamage(objectState.hp);
+	}
+
+	/// <summary>
 	/// The owner reports its hp after a heal.
 	/// </summary>
 	void SetHeal(int nowHP)

@@ -30,7 +30,8 @@ public class CameraManager : MonoBehaviour
 	
 	void Update ()
 	{
-		if (target == null)
+		// The tank's status comes with its Start, a frame after the stage's SetTarget.
+		if (target == null || target.status == null)
 		{
 			return;
 		}

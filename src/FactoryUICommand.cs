@@ -30,6 +30,10 @@ public class FactoryUICommand : MonoBehaviour
 		public UILabel map;
 		public UILabel aiRank;
 		public UILabel tutorial;
+		// Members and AI slots, each member's last chat line, the auto-start count.
+		public UITextList members;
+		public UITextList chat;
+		public UILabel timer;
 	}
 
 	[System.Serializable]
@@ -45,6 +49,8 @@ public class FactoryUICommand : MonoBehaviour
 		public UIInterfaceFactoryMain main;
 		public UILabel nickname;
 		public UILabel tankInfo;
+		public UILabel tankList;
+		public UILabel cardList;
 		public UILabel effect;
 		public UIInterfaceFactoryQuickRepair quickRepair;
 		public ShopUI shop;
@@ -66,6 +72,10 @@ public class FactoryUICommand : MonoBehaviour
 	// The card being sold, removed from ServerData when the sale succeeds.
 	private System.Guid sellCard;
 
+	// The ranking page shown (from 0) and how many rows it has.
+	public int rankingPage;
+	private int rankingCount;
+
 	void Awake()
 	{
 		instance = this;
@@ -86,6 +96,15 @@ public class FactoryUICommand : MonoBehaviour
 		RefreshInfo();
 		// Mode 0 asks only for the number of mails, for the badge.
 		Server.instance.RequestUserMail(0);
+	}
+
+	/// <summary>
+	/// Gold, gems, metal, oil and invites change in ServerData without a word to the factory (a
+	/// mail's gift, an invite): the top bar follows ServerData.
+	/// </summary>
+	void Update()
+	{
+		UpdateMainState();
 	}
 
 	/// <summary>
@@ -142,10 +161,19 @@ public class FactoryUICommand : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The selected tank: type, durability and part levels, and the quick repair price.
+	/// The owned tanks and cards, the selected tank: type, durability and part levels, and the
+	/// quick repair price.
 	/// </summary>
 	public void RefreshInfo()
 	{
+		string tanks = string.Empty;
+		foreach (Defined.TankInfo owned in ServerData.instance.tanks)
+			tanks += owned.type + " ";
+		ui.tankList.text = tanks.Trim();
+		string cards = string.Empty;
+		foreach (Defined.CardInfo card in ServerData.instance.cards)
+			cards += CardTable.instance.GetItem(card.type).type + " " + card.rank + " " + card.guid + "\n";
+		ui.cardList.text = cards.Trim();
 		Defined.TankInfo tank = ServerData.instance.GetTankInfo(selectTank);
 		if (tank == null)
 		{
@@ -183,6 +211,23 @@ public class FactoryUICommand : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Reinforces a part (its ReinforcePartTable index) of the selected tank with gold, at the
+	/// part's chance.
+	/// </summary>
+	public void Reinforce(int part)
+	{
+		Server.instance.TankReinforce(selectTank, part, false);
+	}
+
+	/// <summary>
+	/// The same with gems, which always succeed.
+	/// </summary>
+	public void ReinforceByGem(int part)
+	{
+		Server.instance.TankReinforce(selectTank, part, true);
+	}
+
+	/// <summary>
 	/// After a tank command: 1 bought, 2 repaired, 3 reinforced.
 	/// </summary>
 	public void UpdateTankEffect(int type)
@@ -205,19 +250,27 @@ public class FactoryUICommand : MonoBehaviour
 	{
 		CardTable.Item item = CardTable.instance.GetItem(info.type);
 		ui.effect.text = "card " + item.type + " " + info.rank;
-		UpdateMainState();
+		RefreshInfo();
 	}
 
-	public void SellCard(string guid)
+	public void SellCard(System.Guid guid)
 	{
-		sellCard = new System.Guid(guid);
+		sellCard = guid;
 		Server.instance.RequestSellCard(sellCard);
 	}
 
 	public void UpdateSellCard()
 	{
 		ServerData.instance.RemoveCardInfo(sellCard);
-		UpdateMainState();
+		RefreshInfo();
+	}
+
+	/// <summary>
+	/// That card becomes the selected tank's crew.
+	/// </summary>
+	public void ChangeCrew(System.Guid card)
+	{
+		Server.instance.RequestTankCrewChange(card, selectTank);
 	}
 
 	/// <summary>
@@ -225,6 +278,12 @@ public class FactoryUICommand : MonoBehaviour
 	/// </summary>
 	public void ChangeTankCrew(System.Guid crewID, int tankType)
 	{
+		// A card crews one tank at a time.
+		foreach (Defined.TankInfo other in ServerData.instance.tanks)
+		{
+			if (other.crew == crewID)
+				other.crew = System.Guid.Empty;
+		}
 		Defined.TankInfo tank = ServerData.instance.GetTankInfo(tankType);
 		if (tank != null)
 			tank.crew = crewID;
@@ -244,6 +303,14 @@ public class FactoryUICommand : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Buys a shop item priced in gems (store orders come through GoogleBilling).
+	/// </summary>
+	public void BuyShopResource(int index)
+	{
+		Server.instance.RequestShopResource(index, string.Empty);
+	}
+
+	/// <summary>
 	/// Opening the mailbox clears it and asks for the mail (mode 1).
 	/// </summary>
 	public void OpenMailbox()
@@ -251,6 +318,34 @@ public class FactoryUICommand : MonoBehaviour
 		ui.main.SelectMenu(FactoryMenuType.SOCIAL);
 		ui.social.mailbox.DeleteAll();
 		Server.instance.RequestUserMail(1);
+	}
+
+	public void OpenFriends()
+	{
+		ui.main.SelectMenu(FactoryMenuType.SOCIAL);
+		ui.social.friends.OnMyFriends();
+	}
+
+	public void OpenRanking()
+	{
+		ui.main.SelectMenu(FactoryMenuType.RANKING);
+		rankingPage = 0;
+		Server.instance.RequestRanking(rankingPage);
+	}
+
+	public void OnRankingLeft()
+	{
+		if (rankingPage > 0)
+			Server.instance.RequestRanking(--rankingPage);
+	}
+
+	/// <summary>
+	/// Only a full page can have one after it.
+	/// </summary>
+	public void OnRankingRight()
+	{
+		if (rankingCount == ui.ranking.items.Length)
+			Server.instance.RequestRanking(++rankingPage);
 	}
 
 	public void SetRank(int index, int rank, string name, int score, int typeCard, int visible, int buddy)
@@ -262,12 +357,15 @@ public class FactoryUICommand : MonoBehaviour
 	}
 
 	/// <summary>
-	/// count rows were filled; the rest are hidden.
+	/// count rows were filled; the rest are hidden. An empty page past the first goes back one.
 	/// </summary>
 	public void SetLastPage(int count)
 	{
+		rankingCount = count;
 		for (int i = count; i < ui.ranking.items.Length; i++)
 			NGUITools.SetActive(ui.ranking.items[i].gameObject, false);
+		if (count == 0 && rankingPage > 0)
+			Server.instance.RequestRanking(--rankingPage);
 	}
 
 	public void SetMyRank(int rank, string name, int score, int typeCard)
@@ -340,11 +438,14 @@ public class FactoryUICommand : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Entering a room shows the lobby and, the first time, its tutorial.
+	/// Entering a room shows the lobby (kept up to date while in the room) and, the first time, its
+	/// tutorial.
 	/// </summary>
 	public void UpdateLobbyTutorial()
 	{
 		NGUITools.SetActive(ui.room.panel.gameObject, true);
+		CancelInvoke("UpdateRoom");
+		InvokeRepeating("UpdateRoom", 0f, 0.2f);
 		bool first = !PlayerPrefs.HasKey(Shared.confKeyTutorialLobby);
 		NGUITools.SetActive(ui.room.tutorial.gameObject, first);
 		if (first)
@@ -363,5 +464,66 @@ public class FactoryUICommand : MonoBehaviour
 	public void UpdateAIRank(int aiRank)
 	{
 		ui.room.aiRank.text = ((Defined.TankRank)aiRank).ToString();
+	}
+
+	/// <summary>
+	/// Matching for a play type (Server.PlayType) with the selected tank.
+	/// </summary>
+	public void OnMatch(int playType)
+	{
+		Server.instance.RequestMatch(selectTank, (Server.PlayType)playType, false);
+	}
+
+	/// <summary>
+	/// A room of one's own for a play type, which only invited friends join.
+	/// </summary>
+	public void OnCreateRoom(int playType)
+	{
+		Server.instance.RequestMatch(selectTank, (Server.PlayType)playType, true);
+	}
+
+	/// <summary>
+	/// The leader sends the member with that host id out of the room.
+	/// </summary>
+	public void OnBan(int hostID)
+	{
+		Server.instance.RequestBanPlayer((Nettention.Proud.HostID)hostID);
+	}
+
+	/// <summary>
+	/// The waiting room while in it: each member (host id, name, leader, ready, ping), each AI
+	/// slot with its tank, each member's last chat line and the auto-start count. Out of the room
+	/// the lobby closes.
+	/// </summary>
+	public void UpdateRoom()
+	{
+		Server server = Server.instance;
+		if (!server.IsRoom())
+		{
+			CancelInvoke("UpdateRoom");
+			NGUITools.SetActive(ui.room.panel.gameObject, false);
+			return;
+		}
+		StringTable strings = StringTable.instance;
+		ui.room.members.Clear();
+		foreach (Server.RoomMember member in server.roomMembers.Values)
+		{
+			string leader = member.hostID == server.leaderHostID ? " (" + strings.GetString("roomLeader") + ")" : string.Empty;
+			string state = strings.GetString(member.state == Server.PlayState.PS_READY ? "ready" : "waiting");
+			ui.room.members.Add((int)member.hostID + " " + member.name + leader + " " + state + " " + Mathf.RoundToInt(member.pingDelay * 1000) + "ms");
+		}
+		foreach (Server.AIMember ai in server.aiMembers.Values)
+		{
+			TankTable.Item tank = ai.info != null ? TankTable.instance.GetItem(ai.info.type) : null;
+			ui.room.members.Add("AI " + ai.slot + " " + ai.name + (tank != null ? " " + strings.GetString(tank.type) : string.Empty));
+		}
+		ui.room.chat.Clear();
+		foreach (KeyValuePair<Nettention.Proud.HostID, Defined.RoomChatData> chat in ServerData.instance.roomChat)
+		{
+			Server.RoomMember member = server.GetMember(chat.Key);
+			ui.room.chat.Add((member != null ? member.name : chat.Key.ToString()) + ": " + chat.Value.msg);
+		}
+		int timer = ServerData.instance.roomTimer;
+		ui.room.timer.text = timer > 0 ? timer.ToString() : string.Empty;
 	}
 }

@@ -358,7 +358,7 @@ public class Server : MonoBehaviour
 
         if (memberHostID != this.playerHostID)
         {
-            P2PSendUpdateMemberState(memberHostID, (PlayState.PS_PLAY == playState ? true : false));
+            P2PSendUpdateMemberState(memberHostID, (PlayState.PS_READY == playState ? true : false));
            	P2PSetRoomTimer(DateTime.UtcNow.Second);
         }
     }

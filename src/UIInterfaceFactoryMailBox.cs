@@ -17,13 +17,16 @@ public class UIInterfaceFactoryMailBox : MonoBehaviour
 	int currPage = 1;
 		
 	/// <summary>
-	/// Removes every slot, then refreshes the counter so it falls back to the "mailNotFound" text
-	/// when the list is empty.
+	/// Removes every slot and goes back to the first page, then refreshes the counter so it falls
+	/// back to the "mailNotFound" text when the list is empty.
 	/// </summary>
 	public void DeleteAll()
 	{
 		foreach (Transform child in mailList.transform)
 			OnRemove (child.gameObject);
+		currPage = 1;
+		xPosMailList = 0f;
+		mailList.transform.localPosition = new Vector3(0f, 192f, 0f);
 		
 		ShowCountPage();
 	}
@@ -91,6 +94,9 @@ public class UIInterfaceFactoryMailBox : MonoBehaviour
 		items.Remove(item);
 		Destroy (item);
 		mailList.repositionNow = true;
+		// The last mail of the last page went: show the page before.
+		if (currPage > Mathf.Max(GetPageMax(), 1))
+			OnBtnLeft();
 	}
 
 	/// <summary>
@@ -172,30 +178,15 @@ public class UIInterfaceFactoryMailBox : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Counts down from 13 days and 24 hours, measured from the received date and hour. For
-	/// example, mail received on day-of-year 100 at hour 10, viewed on day 102 at hour 15, gives 11
-	/// days and 19 hours.
+	/// Counts down 14 days from the received date and hour. For example, mail received on
+	/// day-of-year 100 at hour 10, viewed on day 102 at hour 15, gives 11 days and 19 hours.
 	/// </summary>
 	string GetLimitedTime(ref Defined.PnTimeInfo timeInfo)
 	{
-		System.DateTime sysTime = System.DateTime.Now;
-		System.DateTime reqTime = new System.DateTime(timeInfo.year, timeInfo.month, timeInfo.day);
+		System.DateTime reqTime = new System.DateTime(timeInfo.year, timeInfo.month, timeInfo.day, timeInfo.hour, 0, 0);
+		System.TimeSpan remain = reqTime.AddDays(14) - System.DateTime.Now;
 
-		// 시간 
-		int currHour = sysTime.Hour;
-		int reqHour = timeInfo.hour;
-
-		int currHourResult = currHour - reqHour;
-		int remainHour = 24 - currHourResult;
-
-		// 일수
-		int currDay = sysTime.DayOfYear;
-		int reqDay = reqTime.DayOfYear;
-
-		int currDayResult = currDay - reqDay;
-		int remainDay = 13 - currDayResult;
-
-		return string.Format (StringTable.instance.GetString ("mailLimitTime"), remainDay, remainHour);
+		return string.Format (StringTable.instance.GetString ("mailLimitTime"), remain.Days, remain.Hours);
 	}
 
 	/// <summary>
@@ -300,7 +291,7 @@ public class UIInterfaceFactoryMailBox : MonoBehaviour
 
 		if (currPage > pageMax)
 		{
-			currPage = pageMax;
+			currPage = Mathf.Max(pageMax, 1);
 			return;
 		}
 		else

@@ -78,6 +78,108 @@ public class UIInterfaceFactoryOptionState : MonoBehaviour
 
 
 
+	void Start()
+	{
+		Show();
+	}
+
+	/// <summary>
+	/// The controls show the saved options and the account.
+	/// </summary>
+	void Show()
+	{
+		SaveData.Option option = SaveData.instance.info.option;
+		this.music.on.value = option.isPlayMusic;
+		this.music.off.value = !option.isPlayMusic;
+		this.sound.slider.value = option.soundVolume;
+		this.vibrate.on.value = option.isUseVibrate;
+		this.vibrate.off.value = !option.isUseVibrate;
+		this.pad.list.value = option.padType.ToString();
+		this.cam.list.value = option.camType.ToString();
+		this.lang.list.items.Clear();
+		this.lang.list.items.AddRange(System.Enum.GetNames(typeof(Defined.LoactionType)));
+		this.lang.list.value = SaveData.instance.info.langType.ToString();
+		this.logOut.loginID.text = SaveData.instance.info.id;
+	}
+
+	/// <summary>
+	/// Music and sound effects on or off; BgmManager follows the option.
+	/// </summary>
+	public void SetMusic(bool on)
+	{
+		SaveData.instance.info.option.isPlayMusic = on;
+		Save();
+		if (on)
+			BgmManager.instance.PlayFactoryBgm();
+	}
+
+	public void SetSoundVolume(float volume)
+	{
+		SaveData.instance.info.option.soundVolume = Mathf.Clamp01(volume);
+		Save();
+	}
+
+	public void SetVibrate(bool on)
+	{
+		SaveData.instance.info.option.isUseVibrate = on;
+		Save();
+	}
+
+	/// <summary>
+	/// 1 buttons, 2 stick.
+	/// </summary>
+	public void SetPadType(int type)
+	{
+		if (type == 1 || type == 2)
+			SaveData.instance.info.option.padType = type;
+		Save();
+	}
+
+	/// <summary>
+	/// 1 or 2, the two camera settings CameraManager knows.
+	/// </summary>
+	public void SetCamType(int type)
+	{
+		if (type == 1 || type == 2)
+			SaveData.instance.info.option.camType = type;
+		Save();
+	}
+
+	/// <summary>
+	/// The language (a Defined.LoactionType name) of the texts the server sends from the next start.
+	/// </summary>
+	public void SetLanguage(string name)
+	{
+		Defined.LoactionType type;
+		if (System.Enum.TryParse(name, out type))
+			SaveData.instance.info.langType = type;
+		Save();
+	}
+
+	void Save()
+	{
+		SaveData.instance.Save();
+		Show();
+	}
+
+	/// <summary>
+	/// Sends the typed nickname; the server's UpdateNickname changes it.
+	/// </summary>
+	public void OnNicknameSubmit()
+	{
+		string nickname = this.nicknameInput.value.Trim();
+		if (nickname.Length > 0 && nickname.IndexOf(' ') < 0)
+			Server.instance.RequestChangeNickname(nickname);
+	}
+
+	/// <summary>
+	/// Leaves as a member: the server deletes the account, then MemberLogout forgets it here.
+	/// </summary>
+	public void OnMemberLeave()
+	{
+		Server.instance.RequestMemberLeave();
+	}
+
 	/// <summary>
 	/// Checks the nickname field being edited. Any plain space clears the field and shows the
 	/// "dontSpace" message, unless a message box is already open. Other whitespace characters pass.

@@ -203,7 +203,7 @@ public class UIInterfaceFactoryPackage : MonoBehaviour
 			this.headline.text	= string.Format( StringTable.instance.GetString("buyTankPackage"), StringTable.instance.GetString( "m4a3e8_korea" ) );
 			this.notice.text	= string.Empty;
 			this.mainImage.spriteName = "in_package_m4a3e8_korea";
-			this.tankPackage.Set( GemPriceTable.instance.GetItem( Shared.PACKAGE_TANK_CHIRI ).value,
+			this.tankPackage.Set( GemPriceTable.instance.GetItem( Shared.PACKAGE_TANK_M4A3E8_KOREA ).value,
 			                     StringTable.instance.GetString("m4a3e8_korea"), 60000, 600, 600, 10 );
 		}
 		else if( product == Shared.PACKAGE_TANK_T26E4 )

@@ -30,7 +30,6 @@ public class UIInterfaceFactoryRankingSlotItem : MonoBehaviour
 			this.score.text = string.Empty;
 			
 		this.name.text = name;
-		this.score.text = score.ToString();
 		if (picture != null && spriteName != null)
 		{
 			if (!NGUITools.GetActive(picture)) NGUITools.SetActive(picture.gameObject, true);

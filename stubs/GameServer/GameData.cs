@@ -20,6 +20,14 @@ public class GameData
 	// Accounts that exist when the server starts.
 	public List<GameServer.User> users = new List<GameServer.User>();
 	public Defined.NoticeData notices;
+	// The factory's prices, chances, mail, other players, friends and achievements.
+	public GameServer.FactoryRules factory;
+	// The scene of each map (MapTable index), which StartMatch names.
+	public Dictionary<int, string> mapScenes = new Dictionary<int, string>();
+	// Each play type's rooms: players, slots and the points that win.
+	public Dictionary<Server.PlayType, GameServer.RoomMode> roomModes = new Dictionary<Server.PlayType, GameServer.RoomMode>();
+	// The match: play time, regen delay and rewards.
+	public GameServer.MatchRules match = new GameServer.MatchRules();
 
 	public static JsonSerializerOptions Options = new JsonSerializerOptions {
 		IncludeFields = true,
