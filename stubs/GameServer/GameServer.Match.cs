@@ -61,8 +61,8 @@ public partial class GameServer
 		Defined.DropItemType.COPPER, Defined.DropItemType.IRON, Defined.DropItemType.CANDY, Defined.DropItemType.PUMPKIN };
 
 	public Dictionary<HostID, Match> matches = new Dictionary<HostID, Match>();
-	// Ticks regens and play time while a match runs (the handlers run on the network's thread,
-	// so both lock matches).
+	// Ticks regens and play time while a match runs, on the network's dispatcher thread like the
+	// handlers.
 	Timer clock;
 
 	partial void InitMatch()
@@ -90,7 +90,7 @@ public partial class GameServer
 			match.room = room;
 			matches[room.id] = match;
 			if (clock == null)
-				clock = new Timer(Tick, null, 100, 100);
+				clock = new Timer(state => net.Post(Tick), null, 100, 100);
 		}
 		return match;
 	}
@@ -100,18 +100,15 @@ public partial class GameServer
 	/// </summary>
 	bool RequestLoadComplete(HostID remote, RmiContext rmiContext)
 	{
-		lock (matches)
+		Match match = MatchOf(remote);
+		if (match == null || match.startTime != 0 || !match.loaded.Add(remote))
+			return true;
+		send.LoadComplete(match.room.id, RmiContext.ReliableSend, (int)remote);
+		if (match.room.members.TrueForAll(m => match.loaded.Contains(m.host)))
 		{
-			Match match = MatchOf(remote);
-			if (match == null || match.startTime != 0 || !match.loaded.Add(remote))
-				return true;
-			send.LoadComplete(match.room.id, RmiContext.ReliableSend, (int)remote);
-			if (match.room.members.TrueForAll(m => match.loaded.Contains(m.host)))
-			{
-				match.startTime = Math.Max(1, net.TimeMs);
-				send.PlayMatch(match.room.id, RmiContext.ReliableSend, match.startTime);
-				Log("match of room " + match.room.id + " plays");
-			}
+			match.startTime = Math.Max(1, net.TimeMs);
+			send.PlayMatch(match.room.id, RmiContext.ReliableSend, match.startTime);
+			Log("match of room " + match.room.id + " plays");
 		}
 		return true;
 	}
@@ -126,17 +123,14 @@ public partial class GameServer
 	/// </summary>
 	bool RequestDead(HostID remote, RmiContext rmiContext, int killer)
 	{
-		lock (matches)
-		{
-			Match match = MatchOf(remote);
-			if (!Playing(match))
-				return true;
-			RoomMember member = match.room.Member(remote);
-			if (match.ScoreOf(member.identifier).dead)
-				return true;
-			send.Dead(match.room.id, RmiContext.ReliableSend, member.identifier, killer);
-			Killed(match, member.identifier, killer, member.tank.type);
-		}
+		Match match = MatchOf(remote);
+		if (!Playing(match))
+			return true;
+		RoomMember member = match.room.Member(remote);
+		if (match.ScoreOf(member.identifier).dead)
+			return true;
+		send.Dead(match.room.id, RmiContext.ReliableSend, member.identifier, killer);
+		Killed(match, member.identifier, killer, member.tank.type);
 		return true;
 	}
 
@@ -145,21 +139,18 @@ public partial class GameServer
 	/// </summary>
 	bool RequestAIDead(HostID remote, RmiContext rmiContext, int aiSlot, int killer, int tankIndex)
 	{
-		lock (matches)
-		{
-			Match match = MatchOf(remote);
-			if (!Playing(match) || match.room.leader != remote)
-				return true;
-			RoomAI ai = match.room.AI(aiSlot);
-			// Scene AIs have no room slot: they count by slot and don't come back.
-			int identifier = ai != null ? ai.identifier : aiSlot;
-			if (match.ScoreOf(identifier).dead)
-				return true;
-			send.AIDead(match.room.id, RmiContext.ReliableSend, aiSlot, killer);
-			Killed(match, identifier, killer, tankIndex);
-			if (ai == null)
-				match.regens.Remove(identifier);
-		}
+		Match match = MatchOf(remote);
+		if (!Playing(match) || match.room.leader != remote)
+			return true;
+		RoomAI ai = match.room.AI(aiSlot);
+		// Scene AIs have no room slot: they count by slot and don't come back.
+		int identifier = ai != null ? ai.identifier : aiSlot;
+		if (match.ScoreOf(identifier).dead)
+			return true;
+		send.AIDead(match.room.id, RmiContext.ReliableSend, aiSlot, killer);
+		Killed(match, identifier, killer, tankIndex);
+		if (ai == null)
+			match.regens.Remove(identifier);
 		return true;
 	}
 
@@ -191,12 +182,9 @@ public partial class GameServer
 	/// </summary>
 	bool NotifyStageGenInfo(HostID remote, RmiContext rmiContext, byte index, bool isUseble)
 	{
-		lock (matches)
-		{
-			Match match = MatchOf(remote);
-			if (match != null && match.room.leader == remote && index < match.room.slots)
-				match.freeGens[index] = isUseble;
-		}
+		Match match = MatchOf(remote);
+		if (match != null && match.room.leader == remote && index < match.room.slots)
+			match.freeGens[index] = isUseble;
 		return true;
 	}
 
@@ -216,31 +204,28 @@ public partial class GameServer
 		return -1;
 	}
 
-	void Tick(object state)
+	void Tick()
 	{
-		lock (matches)
+		long now = net.TimeMs;
+		foreach (Match match in matches.Values.ToArray())
 		{
-			long now = net.TimeMs;
-			foreach (Match match in matches.Values.ToArray())
+			if (!Playing(match))
+				continue;
+			foreach (KeyValuePair<int, long> regen in match.regens.ToArray())
 			{
-				if (!Playing(match))
+				if (regen.Value > now)
 					continue;
-				foreach (KeyValuePair<int, long> regen in match.regens.ToArray())
-				{
-					if (regen.Value > now)
-						continue;
-					match.regens.Remove(regen.Key);
-					match.ScoreOf(regen.Key).dead = false;
-					send.Regen(match.room.id, RmiContext.ReliableSend, regen.Key, RegenGen(match, regen.Key));
-				}
-				if (now - match.startTime >= data.match.playSeconds * 1000L)
-					EndMatch(match);
+				match.regens.Remove(regen.Key);
+				match.ScoreOf(regen.Key).dead = false;
+				send.Regen(match.room.id, RmiContext.ReliableSend, regen.Key, RegenGen(match, regen.Key));
 			}
-			if (matches.Count == 0 && clock != null)
-			{
-				clock.Dispose();
-				clock = null;
-			}
+			if (now - match.startTime >= data.match.playSeconds * 1000L)
+				EndMatch(match);
+		}
+		if (matches.Count == 0 && clock != null)
+		{
+			clock.Dispose();
+			clock = null;
 		}
 	}
 
@@ -310,41 +295,38 @@ public partial class GameServer
 	/// </summary>
 	bool RequestGetRewardItem(HostID remote, RmiContext rmiContext, int type, int value)
 	{
-		lock (matches)
+		Match match = MatchOf(remote);
+		if (!Playing(match) || type < 1 || type >= rewardItems.Length)
+			return true;
+		Defined.DropItemType item = rewardItems[type];
+		DropItemTable.Item row = data.dataSet.dropItems.Find(d => d.type == item);
+		bool inRange = row != null ? value >= row.from && value <= row.to : value == 1;
+		if (!inRange)
 		{
-			Match match = MatchOf(remote);
-			if (!Playing(match) || type < 1 || type >= rewardItems.Length)
-				return true;
-			Defined.DropItemType item = rewardItems[type];
-			DropItemTable.Item row = data.dataSet.dropItems.Find(d => d.type == item);
-			bool inRange = row != null ? value >= row.from && value <= row.to : value == 1;
-			if (!inRange)
-			{
-				Log("reward item " + item + " " + value + " from " + remote + " refused");
-				return true;
-			}
-			Defined.ServerData user = match.room.Member(remote).user.data;
-			switch (item)
-			{
-			case Defined.DropItemType.GOLD:
-				user.gold += value;
-				send.UpdateGold(remote, RmiContext.ReliableSend, user.gold);
-				break;
-			case Defined.DropItemType.COPPER:
-			case Defined.DropItemType.IRON:
-				if (item == Defined.DropItemType.COPPER)
-					user.metal.copper += value;
-				else
-					user.metal.iron += value;
-				send.UpdateMetal(remote, RmiContext.ReliableSend, user.metal);
-				break;
-			default:
-				int count;
-				user.recodes.TryGetValue(type, out count);
-				user.recodes[type] = count + value;
-				send.UpdateRecodeData(remote, RmiContext.ReliableSend, type, count + value);
-				break;
-			}
+			Log("reward item " + item + " " + value + " from " + remote + " refused");
+			return true;
+		}
+		Defined.ServerData user = match.room.Member(remote).user.data;
+		switch (item)
+		{
+		case Defined.DropItemType.GOLD:
+			user.gold += value;
+			send.UpdateGold(remote, RmiContext.ReliableSend, user.gold);
+			break;
+		case Defined.DropItemType.COPPER:
+		case Defined.DropItemType.IRON:
+			if (item == Defined.DropItemType.COPPER)
+				user.metal.copper += value;
+			else
+				user.metal.iron += value;
+			send.UpdateMetal(remote, RmiContext.ReliableSend, user.metal);
+			break;
+		default:
+			int count;
+			user.recodes.TryGetValue(type, out count);
+			user.recodes[type] = count + value;
+			send.UpdateRecodeData(remote, RmiContext.ReliableSend, type, count + value);
+			break;
 		}
 		return true;
 	}
@@ -355,17 +337,14 @@ public partial class GameServer
 	/// </summary>
 	bool ApplicationPause(HostID remote, RmiContext rmiContext)
 	{
-		lock (matches)
-		{
-			Match match = MatchOf(remote);
-			if (match == null)
-				return true;
-			Log(remote + " paused: out of the match");
-			match.loaded.Remove(remote);
-			RemoveFromRoom(match.room, match.room.Member(remote), true);
-			if (match.room.members.Count == 0)
-				matches.Remove(match.room.id);
-		}
+		Match match = MatchOf(remote);
+		if (match == null)
+			return true;
+		Log(remote + " paused: out of the match");
+		match.loaded.Remove(remote);
+		RemoveFromRoom(match.room, match.room.Member(remote), true);
+		if (match.room.members.Count == 0)
+			matches.Remove(match.room.id);
 		return true;
 	}
 }

@@ -296,7 +296,9 @@ namespace Nettention.Proud
 				connections.Remove(conn);
 		}
 
-		void Post(Action action)
+		// Runs the action on the dispatcher thread, after what is queued before it (the server's own
+		// timers use it, so that all of the server's work stays on that one thread).
+		public void Post(Action action)
 		{
 			try
 			{
