@@ -10,7 +10,8 @@ using UnityEngine;
 /// <summary>
 /// dotnet run --project example -- [--server 127.0.0.1] [--port 4150]
 /// Commands, one a line: wait &lt;seconds&gt;, send &lt;path&gt; &lt;method&gt; [arg], type &lt;path&gt; &lt;text&gt;,
-/// toggle &lt;path&gt; &lt;true/false&gt;, key &lt;KeyCode&gt;, touch &lt;path&gt; &lt;other path&gt;, screen, quit.
+/// toggle &lt;path&gt; &lt;true/false&gt;, key &lt;KeyCode&gt;, touch &lt;path&gt; &lt;other path&gt;,
+/// place &lt;path&gt; &lt;x&gt; &lt;z&gt;, screen, quit.
 /// </summary>
 public static class Program
 {
@@ -110,6 +111,13 @@ public static class Program
 			toggle.value = bool.Parse(words[2]);
 			UIToggle.current = toggle;
 			return;
+		case "place":
+			// Moves a body to x z on the ground as the engine's physics would (no tank mover in src).
+			string[] at = words.Length > 2 ? words[2].Split(' ') : new string[0];
+			if (at.Length < 2)
+				break;
+			go.transform.position = new Vector3(float.Parse(at[0], CultureInfo.InvariantCulture), go.transform.position.y, float.Parse(at[1], CultureInfo.InvariantCulture));
+			return;
 		case "touch":
 			GameObject other = Host.Find(words[2]);
 			if (other == null)
@@ -123,13 +131,17 @@ public static class Program
 
 	/// <summary>
 	/// A handler's argument as the UI would pass it: a whole number, a decimal number, a bool, a guid,
-	/// @path for the UIWidget of the active object there, or text.
+	/// @path for the UIWidget of the active object there (or, with no object there, the prefab of that
+	/// resource path), or text.
 	/// </summary>
 	static object Argument(string text)
 	{
 		GameObject widget = text.StartsWith("@") ? Host.Find(text.Substring(1)) : null;
 		if (widget != null && widget.GetComponent<UIWidget>() != null)
 			return widget.GetComponent<UIWidget>();
+		// A prefab, as the editor hands one to a handler (the turret's shell for Fire).
+		if (text.StartsWith("@") && widget == null)
+			return Resources.Load(text.Substring(1), typeof(GameObject));
 		int i;
 		float f;
 		bool b;
@@ -146,8 +158,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// What is shown: each active object's path with its label text, sprite, input value or toggle
-	/// state.
+	/// What is shown: each active object's path with its label text, sprite, input value, toggle
+	/// state, slider value, and a body's place.
 	/// </summary>
 	static void Screen()
 	{
@@ -160,6 +172,7 @@ public static class Program
 			UIInput input = go.GetComponent<UIInput>();
 			UIToggle toggle = go.GetComponent<UIToggle>();
 			UITextList list = go.GetComponent<UITextList>();
+			UISlider slider = go.GetComponent<UISlider>();
 			if (label != null)
 				sb.Append(" label=\"").Append(label.text).Append('"');
 			if (sprite != null)
@@ -170,6 +183,11 @@ public static class Program
 				sb.Append(" toggle=").Append(toggle.value);
 			if (list != null)
 				sb.Append(" lines=\"").Append(string.Join(" | ", list.lines)).Append('"');
+			if (slider != null)
+				sb.Append(" slider=").Append(slider.value.ToString("0.00", CultureInfo.InvariantCulture));
+			// Where a tank (a body) stands on the map.
+			if (go.GetComponent<Rigidbody>() != null)
+				sb.Append(" at=").Append(go.transform.position.ToString());
 			sb.Append('\n');
 		}
 		Console.Write(sb.Append("--- end ---\n").ToString());

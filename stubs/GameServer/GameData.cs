@@ -28,6 +28,10 @@ public class GameData
 	public Dictionary<Server.PlayType, GameServer.RoomMode> roomModes = new Dictionary<Server.PlayType, GameServer.RoomMode>();
 	// The match: play time, regen delay and rewards.
 	public GameServer.MatchRules match = new GameServer.MatchRules();
+	// The campaign and raid maps (MapTable index): waves, time limit and rewards.
+	public Dictionary<int, GameServer.StageRules> stages = new Dictionary<int, GameServer.StageRules>();
+	// The training center's clear: starter tanks and gold.
+	public GameServer.TutorialRules tutorial = new GameServer.TutorialRules();
 
 	public static JsonSerializerOptions Options = new JsonSerializerOptions {
 		IncludeFields = true,

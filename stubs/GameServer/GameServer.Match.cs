@@ -131,6 +131,8 @@ public partial class GameServer
 			return true;
 		send.Dead(match.room.id, RmiContext.ReliableSend, member.identifier, killer);
 		Killed(match, member.identifier, killer, member.tank.type);
+		// Stage: no regen by itself (GameServer.Stage.cs).
+		StageDead(match, member.identifier);
 		return true;
 	}
 
@@ -151,6 +153,8 @@ public partial class GameServer
 		Killed(match, identifier, killer, tankIndex);
 		if (ai == null)
 			match.regens.Remove(identifier);
+		// Stage: the wave's progress (GameServer.Stage.cs).
+		StageAIDead(match, tankIndex);
 		return true;
 	}
 
@@ -219,6 +223,9 @@ public partial class GameServer
 				match.ScoreOf(regen.Key).dead = false;
 				send.Regen(match.room.id, RmiContext.ReliableSend, regen.Key, RegenGen(match, regen.Key));
 			}
+			// Stage: its own end rules (GameServer.Stage.cs).
+			if (StageTick(match, now))
+				continue;
 			if (now - match.startTime >= data.match.playSeconds * 1000L)
 				EndMatch(match);
 		}

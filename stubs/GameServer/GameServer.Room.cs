@@ -196,7 +196,8 @@ public partial class GameServer
 	/// </summary>
 	Room CreateRoom(User user, Server.PlayType mode, RoomMode rules, bool isPrivate)
 	{
-		int map = user.data.maps.Find(m => data.mapScenes.ContainsKey(m));
+		// Stage modes: a map of their stage (GameServer.Stage.cs).
+		int map = user.data.maps.Find(m => data.mapScenes.ContainsKey(m) && StageMapFits(mode, m));
 		if (map == 0)
 			return null;
 		Room room = new Room();
@@ -383,7 +384,8 @@ public partial class GameServer
 	bool RequestChangeRoomMap(HostID remote, RmiContext rmiContext, int mapIndex)
 	{
 		Room room = LedRoom(remote);
-		if (room == null || room.playing || !data.mapScenes.ContainsKey(mapIndex) || !data.dataSet.maps.Exists(m => m.index == mapIndex))
+		// Stage modes: a map of their stage (GameServer.Stage.cs).
+		if (room == null || room.playing || !data.mapScenes.ContainsKey(mapIndex) || !data.dataSet.maps.Exists(m => m.index == mapIndex) || !StageMapFits(room.mode, mapIndex))
 			return true;
 		room.map = mapIndex;
 		send.ChangeRoomMap(room.id, RmiContext.ReliableSend, mapIndex);

@@ -59,12 +59,14 @@ public partial class GameServer
 		InitFactory();
 		InitRoom();
 		InitMatch();
+		InitStage();
 	}
 
 	partial void InitTitle();
 	partial void InitFactory();
 	partial void InitRoom();
 	partial void InitMatch();
+	partial void InitStage();
 	partial void OnUserLeave(HostID client, User user);
 
 	/// <summary>
