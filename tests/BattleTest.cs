@@ -50,22 +50,7 @@ public class BattleTest
 	/// </summary>
 	static Rival Play(Game game)
 	{
-		Host.LoadScene(Scenes.First);
-		game.RunUntil(() => TitleCommand.instance != null, "the title scene");
-		Host.Frame();
-		TitleCommand title = TitleCommand.instance;
-		title.OnBtnEvrenixLogin();
-		title.ui.loginEvrenix.id.value = "veteran@example.com";
-		title.ui.loginEvrenix.password.value = "secret";
-		title.OnLogin();
-		game.RunUntil(() => Server.instance.IsComplete(), "the login");
-		// On to the factory once the title has completed.
-		game.RunUntil(() =>
-		{
-			if (FactoryUICommand.instance == null)
-				title.NextAction();
-			return FactoryUICommand.instance != null;
-		}, "the factory");
+		game.ToFactory();
 		server.RequestMatch(10001, Server.PlayType.PT_Team4, false);
 		game.RunUntil(() => server.IsRoom(), "the room");
 

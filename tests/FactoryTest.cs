@@ -14,19 +14,7 @@ public class FactoryTest
 	/// </summary>
 	static FactoryUICommand Enter(Game game)
 	{
-		Host.LoadScene(Scenes.First);
-		game.RunUntil(() => TitleCommand.instance != null, "the title scene");
-		Host.Frame();
-		TitleCommand title = TitleCommand.instance;
-		title.OnBtnEvrenixLogin();
-		Type(title.ui.loginEvrenix.id, "veteran@example.com");
-		Type(title.ui.loginEvrenix.password, "secret");
-		title.OnLogin();
-		game.RunUntil(() => title.ui.stateLabel.text == StringTable.instance.GetString("completeserver"), "the login");
-		title.NextAction();
-		game.RunUntil(() => FactoryUICommand.instance != null, "the factory");
-		Host.Frame();
-		return FactoryUICommand.instance;
+		return game.ToFactory();
 	}
 
 	static void Type(UIInput input, string text)

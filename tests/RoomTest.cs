@@ -71,19 +71,7 @@ public class RoomTest
 	{
 		Befriend(game, "veteran@example.com", "Rival");
 		Befriend(game, "rival@example.com", "Veteran");
-		Host.LoadScene(Scenes.First);
-		game.RunUntil(() => TitleCommand.instance != null, "the title scene");
-		Host.Frame();
-		TitleCommand title = TitleCommand.instance;
-		title.OnBtnEvrenixLogin();
-		title.ui.loginEvrenix.id.value = "veteran@example.com";
-		title.ui.loginEvrenix.password.value = "secret";
-		title.OnLogin();
-		game.RunUntil(() => title.ui.stateLabel.text == StringTable.instance.GetString("completeserver"), "the login");
-		title.NextAction();
-		game.RunUntil(() => FactoryUICommand.instance != null, "the factory");
-		Host.Frame();
-		return FactoryUICommand.instance;
+		return game.ToFactory();
 	}
 
 	static void Befriend(Game game, string id, string nickname)

@@ -15,33 +15,11 @@ public class StageTest
 	static Server server { get { return Server.instance; } }
 
 	/// <summary>
-	/// Logs that account in and goes on from the title as NextAction leads, until the condition.
-	/// </summary>
-	static void Login(Game game, string id, Func<bool> until, string what)
-	{
-		Host.LoadScene(Scenes.First);
-		game.RunUntil(() => TitleCommand.instance != null, "the title scene");
-		Host.Frame();
-		TitleCommand title = TitleCommand.instance;
-		title.OnBtnEvrenixLogin();
-		title.ui.loginEvrenix.id.value = id;
-		title.ui.loginEvrenix.password.value = "secret";
-		title.OnLogin();
-		game.RunUntil(() => server.IsComplete(), "the login");
-		game.RunUntil(() =>
-		{
-			if (TitleCommand.instance != null)
-				title.NextAction();
-			return until();
-		}, what);
-	}
-
-	/// <summary>
 	/// The veteran's room of that mode, started alone: the stage's map, loaded and counted down.
 	/// </summary>
 	static void Play(Game game, Server.PlayType mode)
 	{
-		Login(game, "veteran@example.com", () => FactoryUICommand.instance != null, "the factory");
+		game.ToFactory();
 		server.RequestMatch(10001, mode, false);
 		game.RunUntil(() => server.IsRoom(), "the room");
 		server.RequestAutoStart();
@@ -104,7 +82,7 @@ public class StageTest
 			recruit.data.nickname = "Recruit";
 			recruit.data.isClearTutorial = false;
 			game.server.users[recruit.id] = recruit;
-			Login(game, recruit.id, () => GameMode.instance != null && Player.instance != null, "the training center");
+			game.LogIn(recruit.id, "secret", () => GameMode.instance != null && Player.instance != null, "the training center");
 			Assert.Equal("trainingcenter", Application.loadedLevelName);
 			GameStageTutorial stage = (GameStageTutorial)GameMode.instance.stage;
 			ObjectState me = Player.instance.state;

@@ -46,6 +46,39 @@ public class Game : IDisposable
 		Assert.True(Host.RunUntil(condition, 10), "timed out waiting for " + what + "\n" + log);
 	}
 
+	/// <summary>
+	/// Logs that account in by e-mail from the first scene, then goes on from the title as
+	/// NextAction leads until the condition holds.
+	/// </summary>
+	public void LogIn(string id, string password, Func<bool> until, string what)
+	{
+		Host.LoadScene(Scenes.First);
+		RunUntil(() => TitleCommand.instance != null, "the title scene");
+		Host.Frame();
+		TitleCommand title = TitleCommand.instance;
+		title.OnBtnEvrenixLogin();
+		title.ui.loginEvrenix.id.value = id;
+		title.ui.loginEvrenix.password.value = password;
+		title.OnLogin();
+		RunUntil(() => Server.instance.IsComplete(), "the login");
+		RunUntil(() =>
+		{
+			if (TitleCommand.instance != null)
+				title.NextAction();
+			return until();
+		}, what);
+	}
+
+	/// <summary>
+	/// The veteran in the factory.
+	/// </summary>
+	public FactoryUICommand ToFactory()
+	{
+		LogIn("veteran@example.com", "secret", () => FactoryUICommand.instance != null, "the factory");
+		Host.Frame();
+		return FactoryUICommand.instance;
+	}
+
 	public void Dispose()
 	{
 		Host.Reset();

@@ -70,21 +70,7 @@ public class SyncTest
 	/// </summary>
 	static Leader Play(Game game, bool withBunker = false)
 	{
-		Host.LoadScene(Scenes.First);
-		game.RunUntil(() => TitleCommand.instance != null, "the title scene");
-		Host.Frame();
-		TitleCommand title = TitleCommand.instance;
-		title.OnBtnEvrenixLogin();
-		title.ui.loginEvrenix.id.value = "veteran@example.com";
-		title.ui.loginEvrenix.password.value = "secret";
-		title.OnLogin();
-		game.RunUntil(() => Server.instance.IsComplete(), "the login");
-		game.RunUntil(() =>
-		{
-			if (FactoryUICommand.instance == null)
-				title.NextAction();
-			return FactoryUICommand.instance != null;
-		}, "the factory");
+		game.ToFactory();
 
 		Leader leader = new Leader(game.server.Port);
 		leader.send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 10001, (int)Server.PlayType.PT_Team4, false);
