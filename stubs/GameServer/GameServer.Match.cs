@@ -113,6 +113,19 @@ public partial class GameServer
 		return true;
 	}
 
+	/// <summary>
+	/// The three best members by points, then kills; empty places when fewer play.
+	/// </summary>
+	Defined.MvpInfo MvpOf(Match match)
+	{
+		Defined.MvpInfo mvp = new Defined.MvpInfo();
+		foreach (RoomMember m in match.room.members.OrderByDescending(m => match.ScoreOf(m.identifier).point).ThenByDescending(m => match.ScoreOf(m.identifier).kills).Take(3))
+			mvp.mvps.Add(new Defined.MvpMember { name = m.user.data.nickname, id = m.host });
+		while (mvp.mvps.Count < 3)
+			mvp.mvps.Add(new Defined.MvpMember { name = "", id = HostID.HostID_None });
+		return mvp;
+	}
+
 	bool Playing(Match match)
 	{
 		return match != null && match.startTime != 0;
@@ -250,11 +263,7 @@ public partial class GameServer
 		HashSet<int> alliances = new HashSet<int>(match.room.members.Select(m => m.identifier / 10).Concat(match.room.ais.Select(a => a.identifier / 10)));
 		bool shared = alliances.Count(a => Points(match, a) == best) > 1;
 
-		Defined.MvpInfo mvp = new Defined.MvpInfo();
-		foreach (RoomMember m in match.room.members.OrderByDescending(m => match.ScoreOf(m.identifier).point).ThenByDescending(m => match.ScoreOf(m.identifier).kills).Take(3))
-			mvp.mvps.Add(new Defined.MvpMember { name = m.user.data.nickname, id = m.host });
-		while (mvp.mvps.Count < 3)
-			mvp.mvps.Add(new Defined.MvpMember { name = "", id = HostID.HostID_None });
+		Defined.MvpInfo mvp = MvpOf(match);
 
 		int minutes = (int)((net.TimeMs - match.startTime + 59999) / 60000);
 		foreach (RoomMember m in match.room.members)

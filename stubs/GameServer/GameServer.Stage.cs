@@ -258,11 +258,7 @@ public partial class GameServer
 		int cleared = win ? run.rules.waves.Count : run.wave;
 		int star = win ? 1 + (run.anyDeath ? 0 : 1) + (run.objectives >= run.rules.objectives ? 1 : 0) : 0;
 
-		Defined.MvpInfo mvp = new Defined.MvpInfo();
-		foreach (RoomMember m in match.room.members.OrderByDescending(m => match.ScoreOf(m.identifier).point).Take(3))
-			mvp.mvps.Add(new Defined.MvpMember { name = m.user.data.nickname, id = m.host });
-		while (mvp.mvps.Count < 3)
-			mvp.mvps.Add(new Defined.MvpMember { name = "", id = HostID.HostID_None });
+		Defined.MvpInfo mvp = MvpOf(match);
 
 		int minutes = (int)((net.TimeMs - match.startTime + 59999) / 60000);
 		foreach (RoomMember m in match.room.members)
