@@ -158,14 +158,15 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// A campaign bunker: a pillbox that fires its own shell and stays dead (a trigger counts it).
+	/// A bunker as the editor would have placed it: a pillbox that fires its own shell; a campaign's
+	/// stays dead (a trigger counts it), a battle map's changes owner.
 	/// </summary>
-	static ObjectState Bunker(string name, Vector3 position)
+	public static ObjectState Bunker(string name, Vector3 position, float yaw, bool isChangeOwner)
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
 		go.transform.position = position;
-		go.transform.rotation = Quaternion.Euler(0.0f, 180.0f, 0.0f);
+		go.transform.rotation = Quaternion.Euler(0.0f, yaw, 0.0f);
 		ObjectState state = go.AddComponent<ObjectState>();
 		go.AddComponent<Rigidbody>();
 		go.AddComponent<ActiveModelManager>().SetModel("pillbox");
@@ -174,10 +175,11 @@ public static partial class Scenes
 		go.AddComponent<AIHelthManager>();
 		go.AddComponent<AITransmitState>();
 		go.AddComponent<AIReceiveState>();
+		go.AddComponent<BunkerReceiveState>();
 		go.AddComponent<ActiveHudManager>();
 		BunkerManager bunker = go.AddComponent<BunkerManager>();
 		bunker.bullet = (GameObject)Resources.Load("Bullet/bullet_37mm");
-		bunker.isChangeOwner = false;
+		bunker.isChangeOwner = isChangeOwner;
 		go.SetActive(true);
 		return state;
 	}
@@ -211,7 +213,7 @@ public static partial class Scenes
 		GameStageCampain stage = Host.Add<GameStageCampain>(go);
 		GameObject gate = new GameObject("Gate");
 		gate.transform.position = new Vector3(0.0f, 0.0f, 0.0f);
-		ObjectState[] guards = { Bunker("Bunker0", new Vector3(-6.0f, 0.0f, 5.0f)), Bunker("Bunker1", new Vector3(6.0f, 0.0f, 5.0f)) };
+		ObjectState[] guards = { Bunker("Bunker0", new Vector3(-6.0f, 0.0f, 5.0f), 180.0f, false), Bunker("Bunker1", new Vector3(6.0f, 0.0f, 5.0f), 180.0f, false) };
 		GenManager[][] gens = StageGens(go.transform, half);
 		stage.genInfo = new GameStageCampain.GenInfo[gens.Length];
 		for (int i = 0; i < gens.Length; i++)

@@ -98,22 +98,7 @@ public class SyncTest
 	/// </summary>
 	static void Bunker(GameStageNetBattle stage)
 	{
-		GameObject go = new GameObject("Bunker");
-		go.SetActive(false);
-		go.transform.position = new Vector3(0, 0, 20);
-		ObjectState state = go.AddComponent<ObjectState>();
-		go.AddComponent<Rigidbody>();
-		go.AddComponent<ActiveModelManager>().SetModel("pillbox");
-		go.AddComponent<ActiveStatusManager>();
-		go.AddComponent<AIManager>();
-		go.AddComponent<AIHelthManager>();
-		go.AddComponent<AITransmitState>();
-		go.AddComponent<AIReceiveState>();
-		go.AddComponent<BunkerManager>().bullet = (GameObject)Resources.Load("Bullet/bullet_37mm", typeof(GameObject));
-		go.AddComponent<BunkerReceiveState>();
-		go.AddComponent<ActiveHudManager>();
-		stage.aiObjects.states.Add(state);
-		go.SetActive(true);
+		stage.aiObjects.states.Add(Scenes.Bunker("Bunker", new Vector3(0, 0, 20), 0.0f, true));
 	}
 
 	/// <summary>
