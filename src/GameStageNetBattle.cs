@@ -206,6 +206,7 @@ public class GameStageNetBattle : GameStage
 		introStr = StringTable.instance.GetString("pvpMission");
 		switch (server.currentPlayType) {
 		case Server.PlayType.PT_Team4:
+		case Server.PlayType.PT_FreeForAll8:
 			runningTime = TIME_TEAM;
 			break;
 		}

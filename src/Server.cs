@@ -2044,6 +2044,7 @@ public class Server : MonoBehaviour
 		{
 			AIMember ai = new AIMember();
 			ai.slot = aiSlot;
+			ai.name = Shared.GetAIName(aiSlot);
 			aiMembers.Add(aiSlot, ai);
 		}//if
 		return true;
@@ -2609,6 +2610,11 @@ public class Server : MonoBehaviour
             if (null != member)
             {
                 member.skillIndex = info.skills[i];
+            }
+            // The player's own skill is the one the server gives.
+            if (info.ids[i] == playerHostID)
+            {
+                ServerData.instance.selectSkill = info.skills[i];
             }
         }
 

@@ -22,6 +22,9 @@ public class ServerAlert : MonoBehaviour
 		}
 	}
 
+	// Seconds a message that closes by itself stays up.
+	const float SHOW_TIME = 2.0f;
+
 	public UILabel message;
 
 	bool isQuit;
@@ -40,7 +43,15 @@ public class ServerAlert : MonoBehaviour
 		this.isQuit = isQuit;
 	}
 
+	/// <summary>
+	/// Lets the alert close by itself once it has been seen for a moment.
+	/// </summary>
 	public void Inactive()
+	{
+		Destroy(gameObject, SHOW_TIME);
+	}
+
+	void Close()
 	{
 		if (s_instance)
 		{
@@ -74,7 +85,7 @@ public class ServerAlert : MonoBehaviour
 		}
 		else
 		{
-			Inactive();
+			Close();
 			SceneLoader.instance.Load("title");
 		}
 	}

@@ -409,6 +409,8 @@ public class TitleCommand : MonoBehaviour {
     // Update is called once per frame
     void Update ()
     {
+        if (!isActive)
+            return;
         // GetKey is true on every held frame; the IsActive guard keeps the quit dialog from being
         // opened again.
         if (Input.GetKey(KeyCode.Escape) && !AlertYesNo.IsActive())

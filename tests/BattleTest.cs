@@ -86,6 +86,12 @@ public class BattleTest
 			Assert.Contains("PlayMatch", rival.events);
 			Assert.False(mode.ui.wait.panel.gameObject.activeSelf);
 
+			// Skill casts the player's own, which the server gave: the veteran's bash.
+			Assert.Equal(70001, ServerData.instance.selectSkill);
+			Player.instance.state.skillPoint = 200;
+			Host.Find("Controller").GetComponent<ControllerJoystick>().Skill();
+			Assert.Equal(0, Player.instance.state.skillPoint);
+
 			// The rival's owner reports its tank destroyed (P2P), then its death (the server).
 			for (int kill = 1; kill <= 3; kill++)
 			{

@@ -338,11 +338,6 @@ public class CombatTest
 			Assert.False(me.isOverturn);
 			Assert.Equal(45, me.transform.eulerAngles.y, 1);
 
-			// Skill uses the selected one.
-			ServerData.instance.selectSkill = 70001;
-			me.skillPoint = 200;
-			pad.Skill();
-			Assert.Equal(0, me.skillPoint);
 		}
 	}
 }

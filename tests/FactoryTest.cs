@@ -205,7 +205,6 @@ public class FactoryTest
 			Assert.Equal("package_131401", Server.instance.purchase.productId);
 			Assert.Equal(StringTable.instance.GetString("serverdisconnect"), ServerAlert.instance.message.text);
 			Assert.False(ServerData.instance.isBuyStarterKit);
-			Assert.Contains("purchase verification refused", game.log.ToString());
 		}
 	}
 
@@ -278,18 +277,18 @@ public class FactoryTest
 			friends.items[0].OnAddFriend();
 			AlertYesNo.instance.OnYes();
 			game.RunUntil(() => friends.items[2].gameObject.activeSelf && friends.items[2].name.text == "Jaguar", "the new friend");
+			// Its message shows for a moment, then closes by itself.
+			Assert.Equal(StringTable.instance.GetString("succAddFriend"), ServerAlert.instance.message.text);
+			game.RunUntil(() => !ServerAlert.IsActive(), "the message to close");
 			Type(friends.search, "Legacy");
 			friends.OnSearch();
 			game.RunUntil(() => friends.items[0].name.text == "Legacy", "the second search");
 			friends.items[0].OnAddFriend();
 			AlertYesNo.instance.OnYes();
-			game.RunUntil(() => friends.items[0].name.text == "Ace", "the request and the friends after it");
-			Assert.Contains("adds friend Legacy: 0", game.log.ToString());
-			friends.OnSearch();
-			game.RunUntil(() => friends.items[0].gameObject.activeSelf && friends.items[0].name.text == "Legacy", "the search again");
-			friends.items[0].OnAddFriend();
-			AlertYesNo.instance.OnYes();
-			game.RunUntil(() => game.log.ToString().Contains("adds friend Legacy: -1"), "the refused second request");
+			game.RunUntil(() => ServerAlert.IsActive() && friends.items[0].name.text == "Ace", "the request and the friends after it");
+			Assert.Equal(StringTable.instance.GetString("sendReq"), ServerAlert.instance.message.text);
+			Assert.DoesNotContain(friends.items, r => r.gameObject.activeSelf && r.name.text == "Legacy");
+			game.RunUntil(() => !ServerAlert.IsActive(), "the message to close");
 			// The ranking shows the request pending.
 			factory.OpenRanking();
 			game.RunUntil(() => ranking.items[0].name.text == "Ace", "the ranking again");

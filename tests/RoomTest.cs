@@ -127,7 +127,7 @@ public class RoomTest
 			Assert.Equal(21, Member(other).identifier);
 			Assert.Equal(10001, Member(other).tank.type);
 			Assert.Null(Member(other).card);
-			Assert.Equal(70001, Member(other).skillIndex);
+			Assert.Equal(70002, Member(other).skillIndex);
 			Assert.Equal(room.id, other.Room);
 			Assert.Contains("RoomInfo leader " + (int)server.playerHostID + " map 1 mode 1 invite False", other.events);
 			other.WaitFor(() => other.events.Contains("join " + (int)other.Host) && other.events.Contains("join " + (int)server.playerHostID));
@@ -290,12 +290,13 @@ public class RoomTest
 
 			other.send.RequestReady(HostID.HostID_Server, RmiContext.ReliableSend);
 			Until(game, other, () => Member(other).state == Server.PlayState.PS_READY, "ready");
-			ServerData.instance.selectSkill = 70003;
+			// Each has its account's skill: the veteran's bash is the player's own.
+			Assert.Equal(70001, ServerData.instance.selectSkill);
 			server.RequestAutoStart();
 			Until(game, other, () => other.events.Contains("StartMatch map2") && game.log.ToString().Contains("Load scene : map2"), "the start");
-			other.send.SelectSkill(HostID.HostID_Server, RmiContext.ReliableSend, 70002);
-			Until(game, other, () => room.Member(server.playerHostID).skill == 70003 && room.Member(other.Host).skill == 70002, "the skills");
-			Until(game, other, () => Member(other).skillIndex == 70002, "the skills on the client");
+			other.send.SelectSkill(HostID.HostID_Server, RmiContext.ReliableSend, 70003);
+			Until(game, other, () => room.Member(server.playerHostID).skill == 70001 && room.Member(other.Host).skill == 70003, "the skills");
+			Until(game, other, () => Member(other).skillIndex == 70003, "the skills on the client");
 			Assert.True(room.playing);
 			Assert.Equal(Server.MatchState.MS_PLAY, server.matchState);
 			other.Dispose();

@@ -149,14 +149,14 @@ public class SyncTest
 			Assert.Equal(hp - 40, copy.hp);
 			Assert.Equal(speed + InstanceBuffTable.instance.GetNosBuff().value, copy.status.moveSpeed);
 
-			// Overturned, it stands up again; with the points, its skill (bash, the default) fires.
+			// Overturned, it stands up again; with the points, its skill (the rival's bombardment) fires.
 			leader.ToAll((p, to, c) => p.ActiveMove(to, c, at, new Vector3(0, 90, 120), 0));
 			Until(game, leader, () => copy.isOverturn, "the overturn");
 			leader.ToAll((p, to, c) => p.ActiveErect(to, c));
 			Until(game, leader, () => !copy.isOverturn, "the erect");
-			copy.skillPoint = 200;
+			copy.skillPoint = 300;
 			leader.ToAll((p, to, c) => p.ActiveSkill(to, c));
-			Until(game, leader, () => copy.GetComponentInChildren<ActiveSkillBash>() != null, "the skill");
+			Until(game, leader, () => UnityEngine.Object.FindObjectsOfType(typeof(ActiveSkillBombardment)).Length > 0, "the skill");
 			Assert.InRange(copy.skillPoint, 0, 1);
 
 			// Its ram on the player costs the player hp, which the player reports to all.

@@ -31,7 +31,7 @@ public partial class GameServer
 		public Defined.CardInfo card;
 		public int slot;
 		public int identifier;
-		// The active skill (SelectSkill), the data set's first until one is chosen.
+		// The active skill (SelectSkill), its user's until one is chosen.
 		public int skill;
 		public bool ready;
 	}
@@ -232,7 +232,7 @@ public partial class GameServer
 		member.user = user;
 		member.tank = tank;
 		member.card = user.data.cards.Find(c => c.guid == tank.crew) ?? new Defined.CardInfo();
-		member.skill = data.dataSet.activeSkill[0].index;
+		member.skill = user.skill != 0 ? user.skill : data.dataSet.activeSkill[0].index;
 		// The first free slot (there is one: the room had space).
 		while (!room.IsSlotFree(member.slot))
 			member.slot++;

@@ -23,6 +23,8 @@ public partial class GameServer
 		public string id;
 		public string password;
 		public Defined.ServerData data;
+		// The active skill its tanks take into a room (data.json; 0: the data set's first).
+		public int skill;
 		public HostID host = HostID.HostID_None;
 	}
 
