@@ -252,7 +252,6 @@ public static partial class Scenes
 		Object.Destroy(stage.astar.gameObject);
 		stage.astar = GameObject.Find("AstarPath").GetComponent<AstarPath>();
 
-		GameMode.instance.ui.retry.gameObject.AddComponent<RetryConfirm>();
 		go.SetActive(true);
 	}
 
@@ -287,7 +286,6 @@ public static partial class Scenes
 		effects.win.cam.gameObject.SetActive(false);
 		effects.lose.cam.gameObject.SetActive(false);
 
-		GameMode.instance.ui.retry.gameObject.AddComponent<RetryConfirm>();
 		go.SetActive(true);
 	}
 

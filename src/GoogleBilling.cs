@@ -21,8 +21,6 @@ public static class GoogleBilling
 			GooglePurchase purchase = new GooglePurchase();
 			purchase.productId = receipt.productId;
 			purchase.orderId = receipt.orderId;
-			purchase.purchaseData = receipt.purchaseData;
-			purchase.signature = receipt.signature;
 			Server.instance.purchase = purchase;
 			Server.instance.RequestPurchaseVerification(receipt.purchaseData, receipt.signature, 0);
 		}, delegate() {

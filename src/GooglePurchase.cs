@@ -5,6 +5,4 @@ public class GooglePurchase
 {
 	public string productId;
 	public string orderId;
-	public string purchaseData;
-	public string signature;
 }

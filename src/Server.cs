@@ -1626,11 +1626,6 @@ public class Server : MonoBehaviour
             return true;
         }
 
-        if (null == GetMember(remote))
-        {
-            return true;
-        }
-
         Defined.RamData ramData = new Defined.RamData();
 		ramData.rammer = this.GetMember(remote).objectState;
         ramData.power = rammingPower;

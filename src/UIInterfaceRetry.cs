@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class UIInterfaceRetry : MonoBehaviour
 {
+	// ModeCommand's retry command.
+	const int MODE_RETRY = 2;
+
 	[System.Serializable]
 	public class RetryButton
 	{
@@ -26,6 +29,21 @@ public class UIInterfaceRetry : MonoBehaviour
 		remainTime = seconds;
 		retry.btn.isEnabled = true;
 		ShowTime();
+	}
+
+	/// <summary>
+	/// The retry button (disabled when the gems are short): the player pays the gems shown to come
+	/// back where its tank died. The server takes the gems and sends the regen; the stage gets
+	/// OnRetry to give the combat buttons and the camera back.
+	/// </summary>
+	public void OnRetryButton()
+	{
+		if (!retry.btn.isEnabled || Player.instance == null || Player.instance.state.isAlive)
+			return;
+
+		Server.instance.ModeCommand(MODE_RETRY);
+		NGUITools.SetActive(gameObject, false);
+		GameMode.instance.stage.SendMessage("OnRetry", SendMessageOptions.DontRequireReceiver);
 	}
 
 	void Update()

@@ -113,8 +113,9 @@ public class ProtocolTest : IDisposable
 		case "C2S_PreContact": sent = ToServer(new C2S_PreContact.Proxy(), new C2S_PreContact.Stub(), client); break;
 		case "C2E": sent = ToServer(new C2E.Proxy(), new C2E.Stub(), client); break;
 		default:
-			// Peer to peer: relayed through the server to the other client.
+			// Peer to peer: relayed through the server to the other client of the same group.
 			NetClient other = Connect();
+			server.CreateP2PGroup(new HostID[] { client.LocalHostID, other.LocalHostID });
 			C2C.Stub stub = new C2C.Stub();
 			Record(stub);
 			other.AttachStub(stub);

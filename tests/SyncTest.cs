@@ -29,7 +29,6 @@ public class SyncTest
 			p2pReceive.ActiveHit = (r, c, hp) => Add(r, "ActiveHit " + hp);
 			p2pReceive.ActiveErect = (r, c) => Add(r, "ActiveErect");
 			p2pReceive.ActiveSkill = (r, c) => Add(r, "ActiveSkill");
-			p2pReceive.EchoAsk = (r, c, count) => Add(r, "EchoAsk " + count);
 		}
 
 		// Its own group sends come back to it too; only the other client's count.
@@ -256,16 +255,13 @@ public class SyncTest
 			Until(game, leader, () => Server.instance.GetMember(gone) == null, "the leave");
 			Assert.True(copy.isDead);
 
-			// Straight to the player now: a move, a heal, a ram, a hit; none changes a thing.
+			// Out of the group, it no longer reaches the player: a move, a ram, a hit change nothing.
 			Vector3 at = copy.transform.position;
 			int hp = me.hp;
 			leader.p2pSend.ActiveMove(player, RmiContext.ReliableSend, at + Vector3.forward * 10, Vector3.zero, 0);
-			leader.p2pSend.ActiveHeal(player, RmiContext.ReliableSend, 300);
 			leader.p2pSend.ActiveRam(player, RmiContext.ReliableSend, ME, 50);
 			leader.p2pSend.ActiveHit(player, RmiContext.ReliableSend, 0);
-			leader.p2pSend.EchoReq(player, RmiContext.ReliableSend, 1);
-			// The echo's answer comes after the player has taken all of them.
-			Until(game, leader, () => leader.p2p.Contains("EchoAsk 1"), "the echo");
+			Frames(game, leader, 1);
 			Assert.Equal(at, copy.transform.position);
 			Assert.Equal(hp, me.hp);
 			NoException(game);

@@ -8,13 +8,6 @@ public class UIWidget : MonoBehaviour
 	public Color color = Color.white;
 	public int width = 100;
 	public int height = 100;
-	public int depth;
-
-	public float alpha
-	{
-		get { return color.a; }
-		set { color.a = value; }
-	}
 
 	// Corners (left, bottom, right, top) around the widget's centre.
 	public Vector4 drawingDimensions
@@ -46,7 +39,6 @@ public class UISprite : UIWidget
 
 public class UIPanel : MonoBehaviour
 {
-	public float alpha = 1f;
 }
 
 public class UIButton : MonoBehaviour
@@ -60,7 +52,6 @@ public class UIInput : MonoBehaviour
 	public static UIInput current;
 
 	public string value = "";
-	public string defaultText = "";
 }
 
 public class UIToggle : MonoBehaviour
@@ -98,8 +89,6 @@ public class UIGrid : MonoBehaviour
 {
 	public int maxPerLine;
 	public bool repositionNow;
-
-	public void Reposition() { repositionNow = false; }
 }
 
 public class UITweener : MonoBehaviour
@@ -149,7 +138,6 @@ public class TweenPosition : UITweener
 
 public class UIPlaySound : MonoBehaviour
 {
-	public AudioClip audioClip;
 	public float volume = 1f;
 }
 

@@ -85,17 +85,6 @@ namespace Nettention.Proud
 				d.Join();
 		}
 
-		public bool CloseConnection(HostID client)
-		{
-			lock (sync)
-			{
-				if (!clients.TryGetValue(client, out Client c))
-					return false;
-				c.conn.Close();
-				return true;
-			}
-		}
-
 		public HostID CreateP2PGroup(HostID[] members)
 		{
 			lock (sync)
@@ -148,12 +137,6 @@ namespace Nettention.Proud
 			}
 		}
 
-		public HostID[] GetP2PGroupMembers(HostID group)
-		{
-			lock (sync)
-				return groups.TryGetValue(group, out List<HostID> list) ? list.ToArray() : Array.Empty<HostID>();
-		}
-
 		// Server proxy sends: a group reaches every member, a client that client.
 		internal override bool Send(HostID[] remotes, RmiContext rmiContext, Message msg)
 		{
@@ -161,7 +144,7 @@ namespace Nettention.Proud
 			{
 				if (!running)
 					return false;
-				bool all = Resolve(remotes, out List<Client> targets, out bool toServer);
+				bool all = Resolve(HostID.HostID_Server, remotes, out List<Client> targets, out bool toServer);
 				if (toServer)
 					all = false;
 				Message frame = RmiFrame(HostID.HostID_Server, false, msg);
@@ -198,7 +181,8 @@ namespace Nettention.Proud
 		}
 
 		// Caller holds sync. Expands groups to members, without duplicates; false if a target is unknown.
-		bool Resolve(HostID[] remotes, out List<Client> targets, out bool toServer)
+		// A client (from) reaches a group it is in and hosts that share a group with it; the server any.
+		bool Resolve(HostID from, HostID[] remotes, out List<Client> targets, out bool toServer)
 		{
 			targets = new List<Client>();
 			toServer = false;
@@ -210,12 +194,12 @@ namespace Nettention.Proud
 				else if (groups.TryGetValue(r, out List<HostID> list))
 				{
 					foreach (HostID m in list)
-						if (clients.TryGetValue(m, out Client c) && !targets.Contains(c))
+						if (clients.TryGetValue(m, out Client c) && !targets.Contains(c) && (from == HostID.HostID_Server || list.Contains(from)))
 							targets.Add(c);
 				}
 				else if (clients.TryGetValue(r, out Client c))
 				{
-					if (!targets.Contains(c))
+					if (!targets.Contains(c) && (from == HostID.HostID_Server || groups.Values.Any(g => g.Contains(from) && g.Contains(r))))
 						targets.Add(c);
 				}
 				else
@@ -362,7 +346,7 @@ namespace Nettention.Proud
 			{
 				if (!clients.ContainsKey(c.id))
 					return;
-				all = Resolve(remotes, out List<Client> targets, out toServer);
+				all = Resolve(c.id, remotes, out List<Client> targets, out toServer);
 				if (targets.Count > 0)
 				{
 					Message frame = RmiFrame(c.id, true, rmi);

@@ -48,7 +48,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
 		bool playing;
 		double playEnd;
 

@@ -61,8 +61,6 @@ namespace UnityEngine
 				Engine.ActivationChanged(this, !was);
 		}
 
-		public bool CompareTag(string tag) { return objectTag == tag; }
-
 		public T AddComponent<T>() where T : Component { return (T)Engine.AddComponent(this, typeof(T), null); }
 		public Component AddComponent(Type type) { return Engine.AddComponent(this, type, null); }
 

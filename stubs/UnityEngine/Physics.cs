@@ -8,13 +8,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public float mass = 1f;
-		public Vector3 velocity;
-		public bool isKinematic;
-		public bool useGravity = true;
-
-		public void AddForce(Vector3 force)
-		{
-		}
 
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
@@ -92,7 +85,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; private set; }
 		public Collider collider { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public struct RaycastHit

@@ -79,34 +79,30 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value)
 		{
-			DeleteKey(key, false);
+			DeleteKey(key);
 			Data.strings[key] = value ?? "";
 			Save();
 		}
 
 		public static void SetInt(string key, int value)
 		{
-			DeleteKey(key, false);
+			DeleteKey(key);
 			Data.ints[key] = value;
 			Save();
 		}
 
 		public static void SetFloat(string key, float value)
 		{
-			DeleteKey(key, false);
+			DeleteKey(key);
 			Data.floats[key] = value;
 			Save();
 		}
 
-		public static void DeleteKey(string key) { DeleteKey(key, true); }
-
-		static void DeleteKey(string key, bool save)
+		static void DeleteKey(string key)
 		{
 			Data.strings.Remove(key);
 			Data.ints.Remove(key);
 			Data.floats.Remove(key);
-			if (save)
-				Save();
 		}
 
 		public static void DeleteAll()

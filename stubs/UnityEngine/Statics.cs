@@ -2,20 +2,17 @@
 // LayerMask, driven by the host's frame loop.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 
 namespace UnityEngine
 {
 	public static class Time
 	{
 		internal static double timeD;
-		static readonly Stopwatch clock = Stopwatch.StartNew();
 
 		public static float time { get { return (float)timeD; } }
 		public static float deltaTime { get; private set; }
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static int frameCount { get; private set; }
-		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
 		public static float timeScale { get; set; } = 1f;
 
 		internal static void BeginFrame()
@@ -56,7 +53,6 @@ namespace UnityEngine
 		}
 
 		public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Write("Warning: " + message); }
 		public static void LogError(object message) { Write("Error: " + message); }
 	}
 
@@ -81,11 +77,10 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static HashSet<KeyCode> pending = new HashSet<KeyCode>();
-		static HashSet<KeyCode> held = new HashSet<KeyCode>(), before = new HashSet<KeyCode>();
+		static HashSet<KeyCode> held = new HashSet<KeyCode>();
 
 		internal static void BeginFrame()
 		{
-			before = held;
 			held = pending;
 			pending = new HashSet<KeyCode>();
 		}
@@ -94,12 +89,9 @@ namespace UnityEngine
 		{
 			pending.Clear();
 			held.Clear();
-			before.Clear();
 		}
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !before.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !held.Contains(key) && before.Contains(key); }
 	}
 
 	public enum SystemLanguage
@@ -108,17 +100,6 @@ namespace UnityEngine
 		Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian,
 		Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian,
 		Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, Unknown
-	}
-
-	public enum RuntimePlatform
-	{
-		OSXEditor = 0,
-		OSXPlayer = 1,
-		WindowsPlayer = 2,
-		WindowsEditor = 7,
-		IPhonePlayer = 8,
-		Android = 11,
-		LinuxPlayer = 13
 	}
 
 	public enum DeviceType
@@ -134,8 +115,6 @@ namespace UnityEngine
 		public static string loadedLevelName { get; internal set; } = "";
 		public static bool isPlaying { get { return true; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static string persistentDataPath { get { return PlayerPrefs.Folder; } }
 
 		// Queued: done at the end of the frame.
 		public static void LoadLevel(string name) { Engine.pendingLoad = name; }
@@ -172,18 +151,6 @@ namespace UnityEngine
 		public static int NameToLayer(string layerName)
 		{
 			return layerName != null && layers.TryGetValue(layerName, out int l) ? l : -1;
-		}
-
-		public static int GetMask(params string[] layerNames)
-		{
-			int mask = 0;
-			foreach (string n in layerNames)
-			{
-				int l = NameToLayer(n);
-				if (l >= 0)
-					mask |= 1 << l;
-			}
-			return mask;
 		}
 	}
 }
