@@ -112,28 +112,34 @@ namespace UnityEngine
 			return path;
 		}
 
-		// The active object at that path from a scene root, or null.
+		// The active object at that path from a scene root, or null; a path ending in #n picks the n-th
+		// of the active objects at that path (depth first from the roots in creation order; #1 the first).
 		public static GameObject Find(string path)
 		{
+			int n, mark = path.LastIndexOf('#');
+			if (mark > 0 && int.TryParse(path.Substring(mark + 1), out n))
+				path = path.Substring(0, mark);
+			else
+				n = 1;
 			string[] parts = path.Split('/');
 			foreach (GameObject root in Engine.roots.ToArray())
 			{
-				GameObject found = FindIn(root, parts, 0);
+				GameObject found = FindIn(root, parts, 0, ref n);
 				if (found != null)
 					return found;
 			}
 			return null;
 		}
 
-		static GameObject FindIn(GameObject go, string[] parts, int i)
+		static GameObject FindIn(GameObject go, string[] parts, int i, ref int n)
 		{
 			if (!go.activeInHierarchy || go.name != parts[i])
 				return null;
 			if (i == parts.Length - 1)
-				return go;
+				return --n == 0 ? go : null;
 			foreach (Transform c in go.transform.children)
 			{
-				GameObject found = FindIn(c.gameObject, parts, i + 1);
+				GameObject found = FindIn(c.gameObject, parts, i + 1, ref n);
 				if (found != null)
 					return found;
 			}
