@@ -108,7 +108,8 @@ public static partial class Scenes
 	/// <summary>
 	/// The network battle: one gen group a room slot, the blue slots (even) on the south side and
 	/// the red ones (odd) on the north; in free-for-all each slot is an alliance of its own. The
-	/// bonus tank drives from the west edge across to the east.
+	/// bonus tank drives from the west edge across to the east. Four mines lie at fixed spots, two
+	/// on each side of its road.
 	/// </summary>
 	static void BuildNetBattle(float half)
 	{
@@ -142,6 +143,20 @@ public static partial class Scenes
 		stage.moveAIInfo.gen.transform.rotation = Quaternion.Euler(0.0f, 90.0f, 0.0f);
 		for (int i = 0; i < stage.moveAIInfo.path.Length; i++)
 			stage.moveAIInfo.path[i].position = new Vector3(-edge + edge * (i + 1) * 2.0f / stage.moveAIInfo.path.Length, 0.0f, 0.0f);
+
+		// A mine: a trigger that costs the tank that drives onto it 100 hp, and goes.
+		Vector3[] mines = { new Vector3(-20.0f, 0.0f, -10.0f), new Vector3(20.0f, 0.0f, -10.0f), new Vector3(-20.0f, 0.0f, 10.0f), new Vector3(20.0f, 0.0f, 10.0f) };
+		for (int i = 0; i < mines.Length; i++)
+		{
+			GameObject mine = new GameObject("Mine" + i);
+			mine.tag = Shared.mine;
+			mine.transform.position = mines[i];
+			SphereCollider trigger = mine.AddComponent<SphereCollider>();
+			trigger.isTrigger = true;
+			trigger.radius = 1.5f;
+			mine.AddComponent<MineInfo>().damage = 100;
+			mine.AddComponent<MineManager>();
+		}
 		go.SetActive(true);
 	}
 
