@@ -74,7 +74,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// GameMode with its whole UI; the popups and the room and wait panels start hidden.
+	/// GameMode with its whole UI; the popups and the room and wait panels start hidden. The wait
+	/// count is on its panel, each best player's name and picture on the row's widget.
 	/// </summary>
 	static void BuildGameMode()
 	{
@@ -97,6 +98,12 @@ public static partial class Scenes
 		ui.result.mvp.items = new UIInterfaceGameResult.MvpItem[3];
 		ui.result.cam.stars = new UISprite[3];
 		Host.Wire(ui.result);
+		foreach (UIInterfaceGameResult.MvpItem item in ui.result.mvp.items)
+		{
+			item.name.transform.parent = item.widget.transform;
+			item.picture.transform.parent = item.widget.transform;
+		}
+		ui.wait.state.transform.parent = ui.wait.panel.transform;
 
 		ui.room.gameObject.SetActive(false);
 		ui.wait.panel.gameObject.SetActive(false);

@@ -10,8 +10,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// FactoryUICommand with its screens wired: one menu button a tab, ten ranking rows, eight
-	/// friend rows, four mails a mailbox page, four invite rows of two friends; the windows that
-	/// open later start hidden.
+	/// friend rows, four mails a mailbox page, four invite rows of two friends (each friend's
+	/// picture and nickname on its widget); the windows that open later start hidden, with what
+	/// they show on them.
 	/// </summary>
 	static void BuildFactory()
 	{
@@ -45,7 +46,16 @@ public static partial class Scenes
 		{
 			row.items = new UIInterfaceFactoryPlayerInviteItem.Item[2];
 			Host.Wire(row);
+			foreach (UIInterfaceFactoryPlayerInviteItem.Item item in row.items)
+			{
+				item.character.transform.parent = item.widget.transform;
+				item.nickname.transform.parent = item.widget.transform;
+			}
 		}
+		list.transform.parent = ui.invite.panel.transform;
+		ui.inviteRooms.list.transform.parent = ui.inviteRooms.panel.transform;
+		foreach (Component c in new Component[] { ui.room.map, ui.room.aiRank, ui.room.tutorial, ui.room.members, ui.room.chat, ui.room.timer })
+			c.transform.parent = ui.room.panel.transform;
 		ui.invite.panel.gameObject.SetActive(false);
 		ui.inviteRooms.panel.gameObject.SetActive(false);
 		ui.room.panel.gameObject.SetActive(false);

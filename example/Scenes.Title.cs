@@ -5,7 +5,8 @@ public static partial class Scenes
 {
 	/// <summary>
 	/// TitleCommand with its windows wired; the login buttons carry the LoginFacebookID child, and
-	/// the windows that open later start hidden. A new install shows the agreement first.
+	/// the windows that open later start hidden. A new install shows the agreement first: its
+	/// toggles are on the agreement panel, the login buttons on the title panel.
 	/// </summary>
 	static void BuildTitle()
 	{
@@ -13,6 +14,9 @@ public static partial class Scenes
 		go.SetActive(false);
 		TitleCommand title = Host.Add<TitleCommand>(go);
 		new GameObject("LoginFacebookID").transform.parent = title.ui.loginButtons.transform;
+		title.toggleUsingAgree.transform.parent = title.panelAgreement.transform;
+		title.togglePersonalAgree.transform.parent = title.panelAgreement.transform;
+		title.ui.loginButtons.transform.parent = title.panelTitle.transform;
 		title.ui.registerNewMember.gameObject.SetActive(false);
 		title.ui.newPassword.gameObject.SetActive(false);
 		title.ui.notice.gameObject.SetActive(false);
