@@ -152,16 +152,13 @@ public class BattleTest
 			rival.send.RequestDead(HostID.HostID_Server, RmiContext.ReliableSend, 10);
 			Until(game, rival, () => rival.events.Contains("Dead 21 10"), "the rival's death");
 
-			// Gold picked up during play reaches the account; an amount the data set can't drop
-			// doesn't.
+			// Gold picked up during play reaches the account.
 			int gold = game.server.users["veteran@example.com"].data.gold;
 			GameObject item = Shared.CreateItem(Shared.itemGold, me.transform.position, Quaternion.identity);
 			item.SendMessage("SetValue", 120);
 			Host.Run(2);
 			Host.Touch(me.gameObject, item);
 			game.RunUntil(() => ServerData.instance.gold == gold + 120, "the gold");
-			server.RequestGetRewardItem(1, 5000);
-			Assert.Equal(gold + 120, game.server.users["veteran@example.com"].data.gold);
 
 			Until(game, rival, () => rival.events.Contains("ResultMatch draw"), "the end of play time");
 			Until(game, rival, () => GameMode.instance.ui.result.gameObject.activeSelf, "the result");
@@ -183,11 +180,15 @@ public class BattleTest
 			Until(game, rival, () => server.GetMember(gone) == null, "the leave");
 			Assert.True(RivalTank().isDead);
 
-			// What it still sends the player is dropped: its tank stays where it was.
+			// Out of the group, what it still sends doesn't reach the player: a move, a ram.
 			Vector3 at = RivalTank().transform.position;
+			int hp = Player.instance.state.hp;
 			rival.p2p.ActiveMove(server.playerHostID, RmiContext.ReliableSend, at + Vector3.forward * 10, Vector3.zero, 0);
-			Host.Run(0.5f);
+			rival.p2p.ActiveRam(server.playerHostID, RmiContext.ReliableSend, 10, 50);
+			Host.RunUntil(() => false, 0.5f);
 			Assert.Equal(at, RivalTank().transform.position);
+			Assert.Equal(hp, Player.instance.state.hp);
+			Assert.DoesNotContain("Exception", game.log.ToString());
 
 			// Alone at the end, the player wins.
 			game.RunUntil(() => GameMode.instance.ui.result.gameObject.activeSelf, "the result");

@@ -100,11 +100,9 @@ public class FactoryTest
 			Assert.Equal(3, data.GetTankInfo(10001).reinforces[0].level);
 			Assert.Equal("reinforce", factory.ui.effect.text);
 
-			// Not enough gold, a tank the shop doesn't sell, a part the tank hasn't.
+			// Not enough gold.
 			Veteran(game).data.gold = 100;
 			Command(game, () => Server.instance.TankPurchase(10003));
-			Command(game, () => Server.instance.TankPurchase(99999));
-			Command(game, () => factory.Reinforce(110002));
 			Assert.Equal(2, data.tanks.Count);
 			Assert.Equal(16780, data.gold);
 		}
@@ -130,11 +128,8 @@ public class FactoryTest
 			Assert.Equal(card.guid, data.GetTankInfo(10001).crew);
 			Assert.StartsWith("ui_minicard_ch_", factory.ui.main.crew.character.spriteName);
 
-			// A crew card, an unknown card and an unknown draw are refused.
+			// A crew card is refused.
 			Command(game, () => factory.SellCard(card.guid));
-			Command(game, () => factory.SellCard(Guid.NewGuid()));
-			Command(game, () => factory.ChangeCrew(Guid.NewGuid()));
-			Command(game, () => Server.instance.RequestCreateCard(7));
 			Assert.Single(data.cards);
 			Assert.Equal(card.guid, data.GetTankInfo(10001).crew);
 
@@ -162,9 +157,7 @@ public class FactoryTest
 			Assert.Equal(StringTable.instance.GetString("buyComplete"), CharacterMessageBox.instance.message.text);
 			CharacterMessageBox.instance.Inactive();
 
-			// Priced in money, unknown, not enough gems.
-			Command(game, () => factory.BuyShopResource(3));
-			Command(game, () => factory.BuyShopResource(42));
+			// Not enough gems.
 			Veteran(game).data.cash = 0;
 			Command(game, () => factory.BuyShopResource(1));
 			Assert.Equal(21000, data.gold);

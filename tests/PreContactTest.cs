@@ -32,7 +32,7 @@ public class PreContactTest
 	}
 
 	[Fact]
-	public void WithoutAServerTheFailedConnectionIsReported()
+	public void WithoutAServerTheStartGoesOnWithoutData()
 	{
 		using (Game game = new Game(false))
 		{
@@ -42,10 +42,11 @@ public class PreContactTest
 			unused.Stop();
 
 			Host.LoadScene(Scenes.First);
-			game.RunUntil(() => game.log.ToString().Contains("Connect failed"), "the connect failure");
-			Host.Run(1);
+			// Two seconds of frames: the refused connection stops nothing.
+			Host.RunUntil(() => false, 2);
 			Assert.False(Host.Find("PreContact").GetComponent<PreContact>().isContactComplete);
 			Assert.DoesNotContain("Updated Xml Data!", game.log.ToString());
+			Assert.DoesNotContain("Exception", game.log.ToString());
 		}
 	}
 }

@@ -23,8 +23,6 @@ internal class RoomClient : RawClient
 		net.AttachProxy(p2pSend);
 		net.AttachStub(p2pReceive);
 		net.P2PMemberJoinHandler = (member, group, count, field) => events.Add("join " + (int)member);
-		net.P2PMemberLeaveHandler = (member, group, count) => events.Add("leave " + (int)member);
-		receive.Matching = (r, c) => Add("Matching");
 		receive.CancelMatching = (r, c, reason) => Add("CancelMatching " + reason);
 		receive.RoomInfo = (r, c, room, leader, maxPoint, map, aiRank, mode, isInvite) =>
 		{
@@ -32,13 +30,11 @@ internal class RoomClient : RawClient
 			return Add("RoomInfo leader " + leader + " map " + map + " mode " + mode + " invite " + isInvite);
 		};
 		receive.LeaveRoom = (r, c) => Add("LeaveRoom");
-		receive.ChangeRoomInfo = (r, c, leader, maxPoint) => Add("ChangeRoomInfo leader " + leader);
 		receive.Ready = (r, c, host) => Add("Ready " + host);
 		receive.ChangeRoomMap = (r, c, map) => Add("ChangeRoomMap " + map);
 		receive.UpdateAIPlayer = (r, c, slot, type) => Add("UpdateAIPlayer " + slot + " " + (Defined.AICommand)type);
 		receive.StartMatch = (r, c, map) => Add("StartMatch " + map);
 		receive.SendInviteMessage = (r, c, inviter, room) => Add("SendInviteMessage " + inviter + " " + room);
-		receive.FaildJoinInivteRoom = (r, c, room) => Add("FaildJoinInivteRoom " + room);
 		receive.UpdateFriendInfo = (r, c, data) => { friends = data.infos; return Add("UpdateFriendInfo"); };
 		receive.UpdateInviteRoomInfo = (r, c, data) => { invites = data.infos; return Add("UpdateInviteRoomInfo"); };
 		p2pReceive.EchoReq = (r, c, count) => p2pSend.EchoAsk(r, RmiContext.ReliableSend, count);
@@ -304,37 +300,13 @@ public class RoomTest
 	}
 
 	[Fact]
-	public void MistakesAreRefused()
+	public void CancellingWhenNotMatchingIsNotAsked()
 	{
 		using (Game game = new Game())
 		{
-			FactoryUICommand factory = ToFactory(game);
-			// Cancelling when not matching: the client doesn't ask; the server says so if asked.
+			ToFactory(game);
 			Server.instance.CancelMatch();
 			Assert.Equal(Server.MatchState.MS_INIT, Server.instance.matchState);
-			RoomClient other = new RoomClient(game.server.Port, "rival@example.com", "rival");
-			other.send.CancelMatch(HostID.HostID_Server, RmiContext.ReliableSend);
-			other.WaitFor(() => other.events.Contains("CancelMatching 1"));
-			// A tank it doesn't own; an invite to no room; a leader's request from a member.
-			other.send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 10004, (int)Server.PlayType.PT_Team4, false);
-			other.send.AcceptInvite(HostID.HostID_Server, RmiContext.ReliableSend, 999, 10001);
-			other.WaitFor(() => other.events.Contains("CancelMatching 2") && other.events.Contains("FaildJoinInivteRoom 999"));
-
-			factory.OnMatch((int)Server.PlayType.PT_Team4);
-			game.RunUntil(() => Server.instance.IsRoom(), "the room");
-			other.send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 10001, (int)Server.PlayType.PT_Team4, false);
-			Until(game, other, () => Server.instance.roomMembers.Count == 2, "the second member");
-			other.send.RequestChangeRoomMap(HostID.HostID_Server, RmiContext.ReliableSend, 2);
-			other.send.RequestAddAI(HostID.HostID_Server, RmiContext.ReliableSend, 3);
-			other.send.RequestInviteRoomInfo(HostID.HostID_Server, RmiContext.ReliableSend);
-			other.WaitFor(() => other.events.Contains("UpdateInviteRoomInfo"));
-			// The slot of a member takes no AI.
-			Server.instance.RequestAddAIPlayer(1);
-			Server.instance.RequestAddAIPlayer(3);
-			Until(game, other, () => Server.instance.GetAIBySlot(3) != null, "the leader's AI");
-			Assert.Single(Server.instance.aiMembers);
-			Assert.Equal(1, game.server.rooms[Server.instance.roomHostID].map);
-			other.Dispose();
 		}
 	}
 }

@@ -99,7 +99,7 @@ public static class Samples
 		if (t == typeof(short)) return (short)seed;
 		if (t == typeof(long)) return seed * 100000L;
 		if (t == typeof(byte)) return (byte)seed;
-		if (t == typeof(bool)) return seed % 2 == 1;
+		if (t == typeof(bool)) return (seed / 10) % 2 == 1;
 		if (t == typeof(float)) return seed + 0.5f;
 		if (t == typeof(string)) return "text" + seed;
 		if (t == typeof(Guid)) return new Guid(seed, 1, 2, new byte[8]);

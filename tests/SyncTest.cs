@@ -239,33 +239,4 @@ public class SyncTest
 			leader.Dispose();
 		}
 	}
-
-	[Fact]
-	public void WhatAMemberWhoLeftSendsIsDropped()
-	{
-		using (Game game = new Game())
-		{
-			Leader leader = Play(game);
-			ObjectState me = Player.instance.state;
-			ObjectState copy = Tank(LEADER);
-			HostID gone = leader.Host;
-			HostID player = Server.instance.playerHostID;
-
-			leader.send.ApplicationPause(HostID.HostID_Server, RmiContext.ReliableSend);
-			Until(game, leader, () => Server.instance.GetMember(gone) == null, "the leave");
-			Assert.True(copy.isDead);
-
-			// Out of the group, it no longer reaches the player: a move, a ram, a hit change nothing.
-			Vector3 at = copy.transform.position;
-			int hp = me.hp;
-			leader.p2pSend.ActiveMove(player, RmiContext.ReliableSend, at + Vector3.forward * 10, Vector3.zero, 0);
-			leader.p2pSend.ActiveRam(player, RmiContext.ReliableSend, ME, 50);
-			leader.p2pSend.ActiveHit(player, RmiContext.ReliableSend, 0);
-			Frames(game, leader, 1);
-			Assert.Equal(at, copy.transform.position);
-			Assert.Equal(hp, me.hp);
-			NoException(game);
-			leader.Dispose();
-		}
-	}
 }

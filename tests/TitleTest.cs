@@ -128,15 +128,15 @@ public class TitleTest
 	{
 		using (Game game = new Game())
 		{
-			TitleCommand title = StartTitle(game);
-			EmailLogin(title, "veteran@example.com", "secret");
-			game.RunUntil(() => Server.instance.IsComplete(), "the first login");
-
-			// Another device logs in to the same account through the first commit's own proxy.
+			// Another device is logged in to the account (through the first commit's own proxy).
 			RawClient other = new RawClient(game.server.Port);
 			other.send.Login(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, "veteran@example.com", "secret", 0);
 			other.WaitFor(() => other.loginResult.HasValue);
-			Assert.Equal(-4, other.loginResult.Value);
+
+			TitleCommand title = StartTitle(game);
+			EmailLogin(title, "veteran@example.com", "secret");
+			game.RunUntil(() => Server.instance.serverState == Server.ServerState.SS_LOGINFAILED, "the refusal");
+			Assert.Equal(StringTable.instance.GetString("msgLoginFailed"), title.ui.stateLabel.text);
 			other.Dispose();
 		}
 	}

@@ -15,8 +15,6 @@ public partial class GameServer
 	public class FactoryRules
 	{
 		public List<TankPrice> tankPrices = new List<TankPrice>();
-		// Repair: gold for each missing point of durability.
-		public int repairGoldPerPoint;
 		// Reinforcing a part from a level; its gold is the data set's rPrice row of that level.
 		public List<ReinforceRule> reinforce = new List<ReinforceRule>();
 		public List<CardDraw> cardDraws = new List<CardDraw>();
@@ -202,7 +200,7 @@ public partial class GameServer
 		if (user == null)
 			return true;
 		Defined.TankInfo tank = OwnTank(user, type);
-		if (tank == null || tank.durability >= 100 || !Pay(user, (100 - tank.durability) * Rules.repairGoldPerPoint, 0, null))
+		if (tank == null || tank.durability >= 100 || !Pay(user, 100 - tank.durability, 0, null))
 		{
 			send.CancelTankCommand(remote, RmiContext.ReliableSend);
 			return true;

@@ -33,17 +33,6 @@ namespace UnityEngine
 		}
 
 		static string resources;
-		static int? seed;
-
-		public static int? randomSeed
-		{
-			get { return seed; }
-			set
-			{
-				seed = value;
-				Random.rng = value.HasValue ? new System.Random(value.Value) : new System.Random();
-			}
-		}
 
 		public static void RegisterScene(string name, Action build) { Engine.scenes[name] = build; }
 
