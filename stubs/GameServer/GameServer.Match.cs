@@ -359,8 +359,6 @@ public partial class GameServer
 		Log(remote + " paused: out of the match");
 		match.loaded.Remove(remote);
 		RemoveFromRoom(match.room, match.room.Member(remote), true);
-		if (match.room.members.Count == 0)
-			matches.Remove(match.room.id);
 		return true;
 	}
 }

@@ -281,8 +281,8 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// Takes a player out (told with LeaveRoom when tell): the group shrinks, an empty room goes, a
-	/// leader's leaving makes the next member leader (ChangeRoomInfo to the others).
+	/// Takes a player out (told with LeaveRoom when tell): the group shrinks, an empty room goes with
+	/// its match, a leader's leaving makes the next member leader (ChangeRoomInfo to the others).
 	/// </summary>
 	public void RemoveFromRoom(Room room, RoomMember member, bool tell)
 	{
@@ -295,6 +295,9 @@ public partial class GameServer
 		{
 			net.DestroyP2PGroup(room.id);
 			rooms.Remove(room.id);
+			// A match of nobody ends with it.
+			matches.Remove(room.id);
+			stageRuns.Remove(room.id);
 			Log("room " + room.id + " closed");
 			return;
 		}
