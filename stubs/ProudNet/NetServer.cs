@@ -193,8 +193,10 @@ namespace Nettention.Proud
 					toServer = true;
 				else if (groups.TryGetValue(r, out List<HostID> list))
 				{
+					if (from != HostID.HostID_Server && !list.Contains(from))
+						continue;
 					foreach (HostID m in list)
-						if (clients.TryGetValue(m, out Client c) && !targets.Contains(c) && (from == HostID.HostID_Server || list.Contains(from)))
+						if (clients.TryGetValue(m, out Client c) && !targets.Contains(c))
 							targets.Add(c);
 				}
 				else if (clients.TryGetValue(r, out Client c))

@@ -33,7 +33,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		internal static System.Random rng = new System.Random();
+		static readonly System.Random rng = new System.Random();
 
 		public static float value { get { return (float)rng.NextDouble(); } }
 
