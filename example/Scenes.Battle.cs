@@ -74,8 +74,10 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// GameMode with its whole UI; the popups and the room and wait panels start hidden. The wait
-	/// count is on its panel, each best player's name and picture on the row's widget.
+	/// GameMode with its whole UI; the popups, the room and wait panels and the result's campaign
+	/// and best-player parts (result/cam, result/mvp) start hidden. The wait count is on its panel, the stages and stars on
+	/// the campaign part, each best player's row on the best-player part, its name and picture on
+	/// the row's widget.
 	/// </summary>
 	static void BuildGameMode()
 	{
@@ -98,13 +100,22 @@ public static partial class Scenes
 		ui.result.mvp.items = new UIInterfaceGameResult.MvpItem[3];
 		ui.result.cam.stars = new UISprite[3];
 		Host.Wire(ui.result);
+		ui.result.mvp.widget.name = "mvp";
+		ui.result.cam.widget.name = "cam";
 		foreach (UIInterfaceGameResult.MvpItem item in ui.result.mvp.items)
 		{
+			item.widget.transform.parent.parent = ui.result.mvp.widget.transform;
 			item.name.transform.parent = item.widget.transform;
 			item.picture.transform.parent = item.widget.transform;
 		}
+		ui.result.cam.stage.transform.parent = ui.result.cam.widget.transform;
+		ui.result.cam.maxStage.transform.parent = ui.result.cam.widget.transform;
+		foreach (UISprite star in ui.result.cam.stars)
+			star.transform.parent = ui.result.cam.widget.transform;
 		ui.wait.state.transform.parent = ui.wait.panel.transform;
 
+		ui.result.mvp.widget.gameObject.SetActive(false);
+		ui.result.cam.widget.gameObject.SetActive(false);
 		ui.room.gameObject.SetActive(false);
 		ui.wait.panel.gameObject.SetActive(false);
 		ui.alert.gameObject.SetActive(false);
