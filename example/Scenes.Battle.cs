@@ -75,9 +75,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// GameMode with its whole UI; the popups, the room and wait panels and the result's campaign
-	/// and best-player parts (result/cam, result/mvp) start hidden. The wait count is on its panel, the stages and stars on
-	/// the campaign part, each best player's row on the best-player part, its name and picture on
-	/// the row's widget.
+	/// and best-player parts (result/cam, result/mvp) start hidden. The wait count is on its panel,
+	/// the stages and stars on the campaign part, each best player's row on the best-player part,
+	/// its name and picture on the row's widget.
 	/// </summary>
 	static void BuildGameMode()
 	{
@@ -104,7 +104,7 @@ public static partial class Scenes
 		ui.result.cam.widget.name = "cam";
 		foreach (UIInterfaceGameResult.MvpItem item in ui.result.mvp.items)
 		{
-			item.widget.transform.parent.parent = ui.result.mvp.widget.transform;
+			item.widget.transform.parent.parent = ui.result.mvp.widget.transform;	// the row, items[i]
 			item.name.transform.parent = item.widget.transform;
 			item.picture.transform.parent = item.widget.transform;
 		}
