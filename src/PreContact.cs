@@ -101,6 +101,12 @@ public class PreContact : MonoBehaviour
      * */
     private void JoinServerComplete(ErrorInfo info, ByteArray replyFromServer)
     {
+        // A failed join has no connection to request the data on.
+        if (info.errorType != ErrorType.ErrorType_Ok)
+        {
+            Debug.Log("PreContact, Connect failed : " + ErrorInfo.TypeToString(info.errorType));
+            return;
+        }
         Debug.Log("PreContact, Connected..");
 
         isConnect = true;

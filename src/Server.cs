@@ -488,8 +488,11 @@ public class Server : MonoBehaviour
         {
             case ServerState.SS_JOIN:
             case ServerState.SS_JOINOK:
+            case ServerState.SS_VERSIONCHECKOK:
+            case ServerState.SS_VERSIONCHECKFAILED:
             case ServerState.SS_LOGIN:
             case ServerState.SS_LOGINOK:
+            case ServerState.SS_LOGINFAILED:
             case ServerState.SS_COMPLETE:
             case ServerState.SS_INFOFAILED:
                 return true;
@@ -3056,7 +3059,7 @@ public class Server : MonoBehaviour
 
     private void SendRequestNewPassword(string pwd)
     {
-        send.RequestSetNewPassword(HostID.HostID_Server, RmiContext.ReliableSend, pwd);
+        send.RequestSetNewPassword(HostID.HostID_Server, RmiContext.SecureReliableSend, pwd);
     }
 
     private void SendRequestMyFriendOnServer()

@@ -37,16 +37,20 @@ public class ServerData : MonoBehaviour
 		}
 	}
 
-	private int lastTimeSecond = -1;
+	private long lastTimeSecond = -1;
 
 	void Update() {
 		if(roomTimer > 0) {
-			// Counts down once per change of the wall-clock second, not per elapsed second, so a
-			// frame gap longer than a second still removes only one.
-			if(lastTimeSecond != System.DateTime.UtcNow.Second) {
-				-- roomTimer;
-				lastTimeSecond = System.DateTime.UtcNow.Second;
+			// Counts down by the wall-clock seconds passed since the last change, so a frame gap
+			// longer than a second removes them all.
+			long second = System.DateTime.UtcNow.Ticks / System.TimeSpan.TicksPerSecond;
+			if(lastTimeSecond != second) {
+				roomTimer -= (lastTimeSecond < 0) ? 1 : (int)(second - lastTimeSecond);
+				lastTimeSecond = second;
 			}
+		}
+		else {
+			lastTimeSecond = -1;
 		}
 	}
 

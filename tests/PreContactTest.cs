@@ -45,6 +45,8 @@ public class PreContactTest
 			// Two seconds of frames: the refused connection stops nothing.
 			Host.RunUntil(() => false, 2);
 			Assert.False(Host.Find("PreContact").GetComponent<PreContact>().isContactComplete);
+			// The refused join is not taken for a connection.
+			Assert.DoesNotContain("PreContact, Connected..", game.log.ToString());
 			Assert.DoesNotContain("Updated Xml Data!", game.log.ToString());
 			Assert.DoesNotContain("Exception", game.log.ToString());
 		}
