@@ -36,8 +36,9 @@ public class AIHelthManager : MonoBehaviour
             if (isTutorial)
             {
                 // Tutorial mode bypasses the alliance check and the leader check and applies
-                // damage directly.
-                Damage(9999);
+                // damage directly, once.
+                if (objectState.isAlive)
+                    Damage(9999);
             }
             //not ai or not self attack
             else if (bullet.shooter != objectState && lastHitBulletID != bullet.bulletID)
@@ -177,7 +178,7 @@ public class AIHelthManager : MonoBehaviour
             AudioSource.PlayClipAtPoint(attackerClip, lastHitPosition, SaveData.instance.info.option.soundVolume);
 
         if (attackerParticle)
-            DummyObject.instance.Spawn(attackerParticle, lastHitPosition, Quaternion.FromToRotation(transform.position, lastHitPosition));
+            DummyObject.instance.Spawn(attackerParticle, lastHitPosition, Quaternion.FromToRotation(Vector3.forward, lastHitPosition - transform.position));
 
         //Handling the bullet's forward and rotation.
         rigidbody.AddExplosionForce(lastHitBullet.explosion, lastHitPosition, 0.5f, 50);
@@ -382,8 +383,9 @@ public class AIHelthManager : MonoBehaviour
         // 130.
         int damage = Mathf.Max(1, (int)(rData.rammer.status.weight * rData.power * 0.01f) - objectState.status.armour);
 
-        // Unlike the other damage sources, ramming has no leader check or alive check here.
-        SendMessage("OnHit", damage, SendMessageOptions.DontRequireReceiver);
+        // Unlike the other damage sources, ramming has no leader check here.
+        if (objectState.isAlive)
+            SendMessage("OnHit", damage, SendMessageOptions.DontRequireReceiver);
 
         Debug.Log(objectState.model.name + " : " + damage + " " + rData.power + " " + rData.rammer.status.weight  );
     }

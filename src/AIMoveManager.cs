@@ -210,6 +210,7 @@ public class AIMoveManager : MonoBehaviour
 
             if (currentWaypoint >= path.vectorPath.Count)
             {
+                UpdateMoveParticle(false);
                 EndSearch();
                 return;
             }

@@ -165,7 +165,7 @@ public class ActiveHelthManager : MonoBehaviour
 
         // 이펙트
         if (particle)
-            DummyObject.instance.Spawn(particle, lastHitPosition, Quaternion.FromToRotation(transform.position, lastHitPosition));
+            DummyObject.instance.Spawn(particle, lastHitPosition, Quaternion.FromToRotation(Vector3.forward, lastHitPosition - transform.position));
 
         rigidbody.AddExplosionForce(lastHitBullet.explosion, lastHitPosition, 0.5f, 50f);
     }
@@ -342,6 +342,7 @@ public class ActiveHelthManager : MonoBehaviour
         int damage = Mathf.Max(1, (int)(rData.rammer.status.weight * rData.power * 0.01f) - objectState.status.armour);
         Debug.Log(objectState.model.name + " : " + damage + " " + rData.power + " " + rData.rammer.status.weight);
 
-        SendMessage("OnHit", damage, SendMessageOptions.DontRequireReceiver);
+        if (objectState.isAlive)
+            SendMessage("OnHit", damage, SendMessageOptions.DontRequireReceiver);
     }
 }

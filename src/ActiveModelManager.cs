@@ -68,7 +68,7 @@ public class ActiveModelManager : MonoBehaviour
 
             Projector projector = shadow.GetComponent<Projector>();
             projector.aspectRatio = xSize / zSize;
-            projector.orthographicSize = xSize * 1.1f;
+            projector.orthographicSize = zSize * 0.5f * 1.1f;
         }
     }
 }

@@ -56,7 +56,7 @@ public class ActiveSkillBash : MonoBehaviour
 	
 	void Update () 
 	{
-		if(GameMode.instance.isRun)
+		if(GameMode.instance.isRun && this.objectState)
 		{
 			if(this.objectState.isAlive) {
 				this.time += Time.smoothDeltaTime;
@@ -105,7 +105,8 @@ public class ActiveSkillBash : MonoBehaviour
 		if(this.readyParticle) {
 			this.readyParticle.SendMessage("Inactive", SendMessageOptions.DontRequireReceiver);
 		}
-		// Throws if Start failed before objectState was assigned.
-		this.objectState.isHoldFire = false;
+		// Start may have failed before objectState was assigned.
+		if(this.objectState)
+			this.objectState.isHoldFire = false;
 	}
 }

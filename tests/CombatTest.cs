@@ -151,9 +151,20 @@ public class CombatTest
 			Assert.Equal(new[] { 21 }, probe.killers);
 			Renderer hull = me.model.transform.Find("hull").GetComponent<Renderer>();
 			Assert.Equal(hull.GetComponent<ChangeMaterial>().deadMaterial, hull.material);
-			// A dead tank takes no more hits.
+			// A dead tank takes no more hits, nor rams.
 			Shoot(me, enemy, new Vector3(10, 1, 0), 5000);
+			me.SendMessage("OnRam", new Defined.RamData { rammer = enemy, power = 50 });
 			Assert.Single(probe.killers);
+
+			// A training-center enemy dies by one shell, once.
+			ObjectState trainee = Spawn(Shared.aiObject, PANZER, 23, new Vector3(30, 0, 0));
+			trainee.SendMessage("Tutorial");
+			DeathProbe traineeProbe = trainee.gameObject.AddComponent<DeathProbe>();
+			Host.Frame();
+			Shoot(trainee, enemy, new Vector3(30, 1, 10), 1);
+			Shoot(trainee, enemy, new Vector3(30, 1, 10), 1);
+			Assert.True(trainee.isDead);
+			Assert.Single(traineeProbe.killers);
 
 			// The owner reports a friend's hp: its copy loses that much and dies with it.
 			enemy.SendMessage("SetHit", 100);
