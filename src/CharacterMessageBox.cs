@@ -49,11 +49,15 @@ public class CharacterMessageBox : MonoBehaviour
 	public void Active (string msg)
 	{	
 		message.text = msg;
+		// A message shown from the OK callback keeps the box open, with no callback of its own.
+		isEnd = false;
+		isUseCallback = false;
 	}
 	
 	public void Active (string msg, Callback okDelegate)
 	{
 		message.text = msg;
+		isEnd = false;
 		
 		onOKDelegate = okDelegate;
 		

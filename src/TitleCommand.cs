@@ -482,10 +482,9 @@ public class TitleCommand : MonoBehaviour {
         }
 
 
-        // The notice shows when the "today" flag is set, or when the day-of-year is later than the
-        // last close. Across a year change, day 1 is less than 365, so the check below forces the
-        // notice to show.
-        bool isViewNotice = save.info.option.isViewNoticeToday ? true : (save.info.option.lastConnectDayOfYear < DateTime.Today.DayOfYear);
+        // The notice shows when the "today" flag is set, or when the day-of-year differs from the
+        // last close, so a year change shows it too.
+        bool isViewNotice = save.info.option.isViewNoticeToday ? true : (save.info.option.lastConnectDayOfYear != DateTime.Today.DayOfYear);
 
         // Last year의 하루는 새해를 채 115.365일만 넘겨도 이전 날로 인식한다. 그래서 일단 땜빵으로 막는다.
         if (DateTime.Today.DayOfYear == 1 && save.info.option.lastConnectDayOfYear >= 365)
@@ -642,10 +641,9 @@ public class TitleCommand : MonoBehaviour {
     IEnumerator WaittingNotice()
     {
         float waitTime = 0f;
-        // This waits until the notice data is ready and at least 2 seconds have passed. After 10
-        // seconds the second test stays true, so the loop never ends, and the loading panel
-        // remains if the data isn't ready by then.
-        while (!serverData.isReadyNotice || (waitTime < 2f || waitTime >= 10f))
+        // This waits until the notice data is ready and at least 2 seconds have passed, for 10
+        // seconds at most; data not ready by then shows no notice.
+        while ((!serverData.isReadyNotice || waitTime < 2f) && waitTime < 10f)
         {
             waitTime += Time.smoothDeltaTime;
             yield return null;
@@ -654,7 +652,7 @@ public class TitleCommand : MonoBehaviour {
         {
             NGUITools.SetActive(ui.loading.gameObject, false);
         }
-        if (serverData.notice.infos.Count > 0)
+        if (serverData.isReadyNotice && serverData.notice.infos.Count > 0)
         {
             NGUITools.SetActive(ui.notice.gameObject, true);
             UpdateNotice();

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -66,12 +68,25 @@ public class TitleTest
 			Host.Frame();
 			Assert.Contains("Load scene : trainingcenter", game.log.ToString());
 
-			// The next start logs in with the saved account, no input.
+			// The next start logs in with the saved account, no input; a notice last closed on a
+			// later day of the year (last year) shows again.
+			SaveData.instance.info.option.isViewNoticeToday = false;
+			SaveData.instance.info.option.lastConnectDayOfYear = DateTime.Today.AddDays(1).DayOfYear;
 			Host.Reset();
 			title = StartTitle(game);
 			game.RunUntil(() => Server.instance.IsComplete(), "the saved login");
 			Assert.Equal("newbie@example.com", SaveData.instance.info.id);
 			Assert.Equal("newbie", ServerData.instance.nickName);
+			game.RunUntil(() => title.ui.notice.gameObject.activeSelf, "the notice in a new year");
+
+			// A notice the server does not send: after 10 s the loading panel goes, no notice.
+			C2S.Stub receive = (C2S.Stub)typeof(GameServer).GetField("receive", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game.server);
+			receive.RequestNoticeData = (remote, context) => true;
+			Host.Reset();
+			title = StartTitle(game);
+			game.RunUntil(() => title.ui.loading.gameObject.activeSelf, "the loading panel");
+			game.RunUntil(() => !title.ui.loading.gameObject.activeSelf, "the loading panel to go");
+			Assert.False(title.ui.notice.gameObject.activeSelf);
 		}
 	}
 
@@ -107,6 +122,16 @@ public class TitleTest
 			Host.Frame();
 			Assert.Equal("Try Again!", CharacterMessageBox.instance.message.text);
 			CharacterMessageBox.instance.Inactive();
+
+			// A message shown from the OK callback stays until its own OK.
+			CharacterMessageBox.instance.Active("first", delegate { CharacterMessageBox.instance.Active("second"); });
+			CharacterMessageBox.instance.SendMessage("NextAction");
+			Host.Frame();
+			Assert.True(CharacterMessageBox.IsActive());
+			Assert.Equal("second", CharacterMessageBox.instance.message.text);
+			CharacterMessageBox.instance.SendMessage("NextAction");
+			Host.Frame();
+			Assert.False(CharacterMessageBox.IsActive());
 
 			// 3: an account without a password opens the new-password window; setting one logs out
 			// with succSetPassword.
