@@ -708,6 +708,9 @@ public class GameStageRaid : GameStage
 
 				isBossGen = true;
 				bossAlertPhaze = 0;
+				GameMode.instance.ui.alert.text = StringTable.instance.GetString("warning");
+				isUseAlert = true;
+				nextUpdateAlertTime = time + alertInterval;
 
 				for (int i = 0; i < waveInfo.count; ++i)
 					CreateMob(waveInfo.type, waveInfo.genGroup, waveInfo.modulus, true);
@@ -728,10 +731,16 @@ public class GameStageRaid : GameStage
 		totalReward.iron += wData.metal.iron;
 		totalReward.aluminium += wData.metal.aluminium;
 		totalReward.titanium += wData.metal.titanium;
-		// The player's reward snapshot only follows the total while alive, so waves cleared while
+		// The player's reward only takes the waves cleared while alive, so waves cleared while
 		// dead are not shown as earned.
 		if(Player.instance.state.isAlive)
-			playerReward = totalReward;
+		{
+			playerReward.gold += wData.gold;
+			playerReward.copper += wData.metal.copper;
+			playerReward.iron += wData.metal.iron;
+			playerReward.aluminium += wData.metal.aluminium;
+			playerReward.titanium += wData.metal.titanium;
+		}
 		UpdateRewardUI();
 
 		

@@ -169,6 +169,8 @@ public class GameStageTutorial : GameStage
 			target.text = StringTable.instance.GetString("tutMove");
 		}
 
+		// Cleared before the target shows, so reaching it before Step2 still counts.
+		isClear = false;
 		moveTargets[0].SetActive(true);
 		NextStep();
 	}
@@ -180,7 +182,6 @@ public class GameStageTutorial : GameStage
 		yield return new WaitForSeconds(2.0f);
 		NGUITools.SetActive(GameMode.instance.ui.alert.gameObject, false);
 
-		isClear = false;
 		do
 		{
 			yield return new WaitForSeconds(0.5f);

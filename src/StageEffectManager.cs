@@ -71,12 +71,21 @@ public class StageEffectManager : MonoBehaviour
         {
             for (int i = 0; i < eData.sounds.Count; i++)
             {
-                NGUITools.PlaySound(eData.sounds[i].clip, SaveData.instance.info.option.soundVolume);
+                StartCoroutine(PlaySound(eData.sounds[i]));
             }
         }
 
         // cCamera remembers which camera to turn off when OnTimer fires.
         Invoke("OnTimer", eData.effectDuration);
+    }
+
+    /// <summary>
+    /// Plays the sound at its time from the start of the cutscene.
+    /// </summary>
+    System.Collections.IEnumerator PlaySound(SoundData sound)
+    {
+        yield return new WaitForSeconds(sound.time);
+        NGUITools.PlaySound(sound.clip, SaveData.instance.info.option.soundVolume);
     }
 
     void Win()

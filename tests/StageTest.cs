@@ -94,11 +94,19 @@ public class StageTest
 			game.RunUntil(() => says("inTutStep1_1"), "the welcome");
 			ok();
 			game.RunUntil(() => stage.moveTargets[0].activeSelf, "the first move target");
+			// The first point reached at once, before step 2 begins, counts.
+			Host.Touch(stage.moveTargets[0], me.gameObject);
 			controller.SendMessage("UpPress");
 			Host.Run(0.5f);
 			controller.SendMessage("UpRelease");
 			Assert.Equal(StringTable.instance.GetString("tutMove"), stage.target.text);
-			for (int i = 0; i < 3; i++)
+			game.RunUntil(() =>
+			{
+				if (CharacterMessageBox.IsActive())
+					ok();
+				return !stage.moveTargets[0].activeSelf;
+			}, "move target 0");
+			for (int i = 1; i < 3; i++)
 			{
 				int at = i;
 				game.RunUntil(() =>
@@ -229,6 +237,10 @@ public class StageTest
 			List<ObjectState> wave = ClearWave(game, Wave());
 			game.RunUntil(() => Output().Contains(StringTable.instance.GetString("msgAddTime")), "the added time");
 			Assert.Equal(2222, wave[0].identifier);
+			// The boss's warning, then its alert.
+			UILabel alert = GameMode.instance.ui.alert;
+			game.RunUntil(() => alert.gameObject.activeSelf && alert.text == StringTable.instance.GetString("warning"), "the boss warning");
+			game.RunUntil(() => alert.gameObject.activeSelf && alert.text == StringTable.instance.GetString("bossAlert"), "the boss alert");
 			Assert.Equal("15", GameMode.instance.ui.state.reward.copper.text);
 
 			// The boss dead: the win effect, then the result with the raid's rewards.
