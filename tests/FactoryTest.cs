@@ -217,7 +217,14 @@ public class FactoryTest
 			Assert.Equal(new[] { "Gift", "500", "coin_gp" }, new[] { first.subject.text, first.giftCount.text, first.gift.spriteName });
 			Assert.StartsWith("13 days", first.limited.text);
 			Assert.Equal("Blitz wants to be your friend.", mailbox.items[3].GetComponent<UIInterfaceFactorySocialMailItem>().message.text);
+			// Opened again on page 2, it starts from page 1 with the grid in place.
 			mailbox.OnBtnRight();
+			factory.OpenMailbox();
+			game.RunUntil(() => mailbox.items.Count == 5, "the mail again");
+			Assert.Equal("1 / 2 (5 mails)", mailbox.pageCount.text);
+			first = mailbox.items[0].GetComponent<UIInterfaceFactorySocialMailItem>();
+			mailbox.OnBtnRight();
+			Assert.Equal(-922f, mailbox.mailList.GetComponent<TweenPosition>().to.x);
 			mailbox.OnBtnRight();
 			Assert.Equal("2 / 2 (5 mails)", mailbox.pageCount.text);
 

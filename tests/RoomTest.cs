@@ -157,9 +157,12 @@ public class RoomTest
 			Until(game, other, () => factory.ui.room.aiRank.text == "E" && other.events.Contains("ChangeRoomMap 3"), "map and rank");
 			Assert.Equal("3. Fortress", factory.ui.room.map.text);
 
-			// AI: slot 2 has alliance 3 in free for all, and a tank of the room's rank.
+			// AI: slot 2 has alliance 3 in free for all, and a tank of the room's rank. A friend
+			// invited to slot 3 is no AI.
+			server.RequestInviteFriendPlayer(3);
 			server.RequestAddAIPlayer(2);
 			Until(game, other, () => server.GetAIBySlot(2) != null && server.GetAIBySlot(2).info != null, "the AI");
+			Assert.Null(server.GetAIBySlot(3));
 			Assert.Equal(32, server.GetAIBySlot(2).identifier);
 			Assert.Equal(10004, server.GetAIBySlot(2).info.type);
 			server.RequestDeleteAIPlayer(2);
@@ -295,6 +298,12 @@ public class RoomTest
 			Until(game, other, () => Member(other).skillIndex == 70003, "the skills on the client");
 			Assert.True(room.playing);
 			Assert.Equal(Server.MatchState.MS_PLAY, server.matchState);
+
+			// Both loaded: the free-for-all's clock counts the match's time down.
+			other.send.RequestLoadComplete(HostID.HostID_Server, RmiContext.ReliableSend);
+			Until(game, other, () => GameMode.instance != null && GameMode.instance.isPlaying, "the play");
+			Host.Run(1);
+			Assert.Matches("^0[0-5]:[0-5][0-9]$", GameMode.instance.ui.state.timer.text);
 			other.Dispose();
 		}
 	}

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
+using Nettention.Proud;
 using UnityEngine;
 using Xunit;
 
@@ -15,14 +17,26 @@ public class StageTest
 	static Server server { get { return Server.instance; } }
 
 	/// <summary>
-	/// The veteran's room of that mode, started alone: the stage's map, loaded and counted down.
+	/// The veteran's room of that mode, started alone or with a second member that joins, is
+	/// ready and loads: the stage's map, loaded and counted down.
 	/// </summary>
-	static void Play(Game game, Server.PlayType mode)
+	static void Play(Game game, Server.PlayType mode, RawClient second = null)
 	{
 		game.ToFactory();
 		server.RequestMatch(10001, mode, false);
 		game.RunUntil(() => server.IsRoom(), "the room");
+		if (second != null)
+		{
+			second.send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 10001, (int)mode, false);
+			second.send.RequestReady(HostID.HostID_Server, RmiContext.ReliableSend);
+			game.RunUntil(() => server.GetMember(second.net.LocalHostID) != null && server.GetMember(second.net.LocalHostID).state == Server.PlayState.PS_READY, "the second member");
+		}
 		server.RequestAutoStart();
+		if (second != null)
+		{
+			game.RunUntil(() => Player.instance != null, "the map");
+			second.send.RequestLoadComplete(HostID.HostID_Server, RmiContext.ReliableSend);
+		}
 		game.RunUntil(() => GameMode.instance != null && GameMode.instance.isPlaying, "the map and the countdown");
 	}
 
@@ -218,6 +232,21 @@ public class StageTest
 			Assert.Equal("1200 gp", result.gpReward.text);
 			Assert.Equal("20", result.rewardMetalItems[0].value.text);
 			Assert.DoesNotContain("Exception", game.log.ToString());
+		}
+	}
+
+	[Fact]
+	public void ACampaignOfTwoGivesTheBonusTruckItsPathOnce()
+	{
+		using (Game game = new Game())
+		{
+			RoomClient rival = new RoomClient(game.server.Port, "rival@example.com", "rival");
+			Play(game, Server.PlayType.PT_Campain, rival);
+			GameStageCampain stage = (GameStageCampain)GameMode.instance.stage;
+			List<Vector3> path = (List<Vector3>)typeof(GameStageCampain).GetField("path", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(stage);
+			Assert.Equal(2, server.roomMembers.Count);
+			Assert.Equal(stage.moveAIInfo.path.Select(p => p.position), path);
+			rival.Dispose();
 		}
 	}
 

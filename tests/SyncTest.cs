@@ -207,6 +207,7 @@ public class SyncTest
 			Until(game, leader, () => ai.pathPos == goal, "the path");
 			Frames(game, leader, 2);
 			Assert.True(Vector3.Distance(ai.transform.position, goal) < Vector3.Distance(at, goal) - 0.5f, "the AI drives toward " + goal + ", at " + ai.transform.position);
+			Assert.True(Vector3.Angle(ai.transform.position - at, goal - at) < 10, "the AI drives on its heading, at " + ai.transform.position);
 
 			// Its ram costs the player hp; its hits take the copy's hp down to its death.
 			int myHP = me.hp;
