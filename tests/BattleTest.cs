@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// A team match from StartMatch to ResultMatch: the player in the game (identifier 10, blue) and a
-/// second one driven through the first commit's C2S proxy and C2C proxy (21, red), against the
+/// second one driven through the game's C2S proxy and C2C proxy (21, red), against the
 /// in-process server.
 /// </summary>
 public class BattleTest

@@ -151,7 +151,7 @@ public static class Samples
 }
 
 /// <summary>
-/// A second player driven through the first commit's own C2S proxy and S2C stub, without an engine.
+/// A second player driven through the game's own C2S proxy and S2C stub, without an engine.
 /// </summary>
 internal class RawClient : IDisposable
 {

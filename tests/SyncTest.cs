@@ -7,7 +7,7 @@ using Xunit;
 
 /// <summary>
 /// P2P sync in a team match: the player in the game (identifier 21, red) and the room's leader, a
-/// peer (RoomClient) in the same P2P group that sends through the first commit's C2C proxy and
+/// peer (RoomClient) in the same P2P group that sends through the game's C2C proxy and
 /// writes down what its C2C stub receives. The leader's AI tank is in slot 2 (12, blue).
 /// </summary>
 public class SyncTest

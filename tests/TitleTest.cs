@@ -153,7 +153,7 @@ public class TitleTest
 	{
 		using (Game game = new Game())
 		{
-			// Another device is logged in to the account (through the first commit's own proxy).
+			// Another device is logged in to the account (through the game's own proxy).
 			RawClient other = new RawClient(game.server.Port);
 			other.send.Login(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, "veteran@example.com", "secret", 0);
 			other.WaitFor(() => other.loginResult.HasValue);
