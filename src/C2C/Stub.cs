@@ -109,9 +109,9 @@ namespace C2C {
             int __msgReadOffset = __msg.ReadOffset;
             // The initial value is always overwritten by the Read below or discarded when the read
             // fails.
-            RmiID dummy_rmiID = new RmiID(); 
+            RmiID rmiID = new RmiID(); 
 
-            if (!__msg.Read(out dummy_rmiID))
+            if (!__msg.Read(out rmiID))
             {
                 // Put the read offset back before returning false, so the next stub reads the ID
                 // from the same position. Without this, the next stub would start after the ID and
@@ -120,7 +120,7 @@ namespace C2C {
                 return false;
             }
 
-            switch (dummy_rmiID) {
+            switch (rmiID) {
             case (RmiID)3001:
             {
                 RmiContext rmiContext_ = new RmiContext();
@@ -155,7 +155,7 @@ namespace C2C {
 
                 // Starts the clock before the handler call. elapsedTime in the after-summary then
                 // measures only the handler, not the decoding or notification work above.
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = EchoReq( remote, rmiContext_,count );
 
                 // A false return means no handler is assigned or the handler declined the call.
@@ -173,7 +173,7 @@ namespace C2C {
                     summary.rmiName = RmiName_EchoReq;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -206,7 +206,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = EchoAsk( remote, rmiContext_,count );
 
                 if (!handled)
@@ -219,7 +219,7 @@ namespace C2C {
                     summary.rmiName = RmiName_EchoAsk;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -261,7 +261,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 // The handler receives pos before rot. That is the same order as the reads above.
                 bool handled = ActiveMove( remote, rmiContext_,pos,rot,ctrlbit );
 
@@ -275,7 +275,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveMove;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -308,7 +308,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveTarget( remote, rmiContext_,identifier );
 
                 if (!handled)
@@ -321,7 +321,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveTarget;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -354,7 +354,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveAttack( remote, rmiContext_,isfire );
 
                 if (!handled)
@@ -367,7 +367,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveAttack;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -400,7 +400,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveHit( remote, rmiContext_,nowhp );
 
                 if (!handled)
@@ -413,7 +413,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveHit;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -446,7 +446,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveHeal( remote, rmiContext_,nowhp );
 
                 if (!handled)
@@ -459,7 +459,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveHeal;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -491,7 +491,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveErect( remote, rmiContext_ );
 
                 if (!handled)
@@ -504,7 +504,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveErect;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -535,7 +535,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveSkill( remote, rmiContext_ );
 
                 if (!handled)
@@ -548,7 +548,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveSkill;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -581,7 +581,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveBuff( remote, rmiContext_,buffIndex );
 
                 if (!handled)
@@ -594,7 +594,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveBuff;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -632,7 +632,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveStageBomber( remote, rmiContext_,pos,dir );
 
                 if (!handled)
@@ -645,7 +645,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveStageBomber;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -682,7 +682,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = ActiveRam( remote, rmiContext_,targetIdentifier,rammingPower );
 
                 if (!handled)
@@ -695,7 +695,7 @@ namespace C2C {
                     summary.rmiName = RmiName_ActiveRam;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -736,7 +736,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = CreateMoveAI( remote, rmiContext_,aiSlot,index,rank );
 
                 if (!handled)
@@ -749,7 +749,7 @@ namespace C2C {
                     summary.rmiName = RmiName_CreateMoveAI;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -789,7 +789,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAIPathPos( remote, rmiContext_,aiSlot,to,from );
 
                 if (!handled)
@@ -802,7 +802,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAIPathPos;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -843,7 +843,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAIMove( remote, rmiContext_,aiSlot,rot,pos );
 
                 if (!handled)
@@ -856,7 +856,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAIMove;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -892,7 +892,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAITarget( remote, rmiContext_,aiSlot,identifier );
 
                 if (!handled)
@@ -905,7 +905,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAITarget;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -941,7 +941,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAIAttack( remote, rmiContext_,aiSlot,isfire );
 
                 if (!handled)
@@ -954,7 +954,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAIAttack;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -987,7 +987,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAIErect( remote, rmiContext_,aiSlot );
 
                 if (!handled)
@@ -1000,7 +1000,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAIErect;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -1036,7 +1036,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAIHit( remote, rmiContext_,aiSlot,nowhp );
 
                 if (!handled)
@@ -1049,7 +1049,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAIHit;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -1090,7 +1090,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAIChangeState( remote, rmiContext_,aiSlot,type,value );
 
                 if (!handled)
@@ -1103,7 +1103,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAIChangeState;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -1142,7 +1142,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateAIRam( remote, rmiContext_,aiSlot,targetIdentifier,rammingPower );
 
                 if (!handled)
@@ -1155,7 +1155,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateAIRam;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -1188,7 +1188,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = SetRoomTimer( remote, rmiContext_,nowTime );
 
                 if (!handled)
@@ -1201,7 +1201,7 @@ namespace C2C {
                     summary.rmiName = RmiName_SetRoomTimer;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -1234,7 +1234,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = UpdateMemberState( remote, rmiContext_,isReady );
 
                 if (!handled)
@@ -1247,7 +1247,7 @@ namespace C2C {
                     summary.rmiName = RmiName_UpdateMemberState;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }
@@ -1282,7 +1282,7 @@ namespace C2C {
                     BeforeRmiInvocation (summary);
                 }
 
-                long __elapsedTime = PreciseCurrentTime.GetTimeMs();
+                long __startTime = PreciseCurrentTime.GetTimeMs();
                 bool handled = SendChatMessage( remote, rmiContext_,message );
 
                 if (!handled)
@@ -1295,7 +1295,7 @@ namespace C2C {
                     summary.rmiName = RmiName_SendChatMessage;
                     summary.hostID = remote;
                     summary.hostTag = hostTag;
-                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __elapsedTime;
+                    summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __startTime;
                     AfterRmiInvocation (summary);
                 }
             }

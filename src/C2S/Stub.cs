@@ -1267,7 +1267,7 @@ namespace C2S
 			Nettention.Proud.HostID remote = pa.RemoteHostID; 
 			// A host ID of zero only triggers the base class warning; processing continues, and
 			// the call is still dispatched with remote equal to 0.
-			if( (int)remote == 0)
+			if( remote == Nettention.Proud.HostID.HostID_None)
 				base.ShowUnknownHostIDWarning(remote);
 			
 			// Every case reads its arguments from this one message, and each Read advances its
@@ -1275,13 +1275,13 @@ namespace C2S
 			Nettention.Proud.Message msg = pa.ReadOnlyMessage;
 			// Saves the read position before the ID is consumed; both rejection paths restore it,
 			// so a message this stub does not handle is left positioned at its ID, as on entry.
-			int len1 = msg.ReadOffset;
-			Nettention.Proud.RmiID rmiID = (Nettention.Proud.RmiID)0;
+			int readOffset = msg.ReadOffset;
+			Nettention.Proud.RmiID rmiID = Nettention.Proud.RmiID.RmiID_None;
 			// If no ID can be read, the stub rewinds and returns false before any context is built
 			// or any handler is touched.
 			if(!msg.Read(out rmiID)) 
 			{
-				msg.ReadOffset = len1;
+				msg.ReadOffset = readOffset;
 				return false;
 			}
 
@@ -1328,10 +1328,10 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						// Despite its name, this holds the start timestamp in milliseconds. It is
+						// This holds the start timestamp in milliseconds. It is
 						// taken after BeforeRmiInvocation, so the before-hook's own time is not
 						// counted.
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The delegate runs synchronously on the thread running
 						// ProcessReceivedMessage. There is no try/catch, so an exception from it
@@ -1357,7 +1357,7 @@ namespace C2S
 							// Elapsed time is end minus start: a start of 5000 ms and an end of
 							// 5012 ms gives 12. The end is read after the not-implemented warning,
 							// so that warning's cost is included.
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1411,7 +1411,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// pwd is passed to the handler unmasked; only the log text hides it.
 						bool __ret = Login(
@@ -1435,7 +1435,7 @@ namespace C2S
 							af.rmiName = RmiName_Login; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1470,7 +1470,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// Only the host and context reach the handler; anything it needs about the
 						// sender must come from them.
@@ -1489,7 +1489,7 @@ namespace C2S
 							af.rmiName = RmiName_CheckDuplicateLogin; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1527,7 +1527,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// type is passed exactly as read, without validation in this stub.
 						bool __ret = CreateCard(
@@ -1546,7 +1546,7 @@ namespace C2S
 							af.rmiName = RmiName_CreateCard; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1591,7 +1591,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The arguments reach the handler in the same order they were read.
 						bool __ret = RequestMatch(
@@ -1612,7 +1612,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestMatch; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1645,7 +1645,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = CancelMatch(
@@ -1663,7 +1663,7 @@ namespace C2S
 							af.rmiName = RmiName_CancelMatch; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1695,7 +1695,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context; returning false triggers
 						// the not-implemented warning.
@@ -1714,7 +1714,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestReady; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1746,7 +1746,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = CancelReady(
@@ -1764,7 +1764,7 @@ namespace C2S
 							af.rmiName = RmiName_CancelReady; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1796,7 +1796,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = LeaveRoom(
@@ -1814,7 +1814,7 @@ namespace C2S
 							af.rmiName = RmiName_LeaveRoom; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1846,7 +1846,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context; its duration is measured
 						// when profiling is on.
@@ -1865,7 +1865,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestLoadComplete; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1903,7 +1903,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// killer is forwarded exactly as read.
 						bool __ret = RequestDead(
@@ -1922,7 +1922,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestDead; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -1960,7 +1960,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// type is forwarded exactly as read.
 						bool __ret = RequestTankRepair(
@@ -1979,7 +1979,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestTankRepair; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2017,7 +2017,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// type is forwarded exactly as read.
 						bool __ret = RequestTankPurchase(
@@ -2036,7 +2036,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestTankPurchase; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2081,7 +2081,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The three arguments reach the handler in read order.
 						bool __ret = RequestTankReinforce(
@@ -2102,7 +2102,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestTankReinforce; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2145,7 +2145,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// crewID and tankType are forwarded in read order.
 						bool __ret = RequestTankCrewChange(
@@ -2165,7 +2165,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestTankCrewChange; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2203,7 +2203,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// mapIndex is forwarded without bounds checking in this stub.
 						bool __ret = RequestChangeRoomMap(
@@ -2222,7 +2222,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestChangeRoomMap; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2260,7 +2260,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// aiRank is forwarded without bounds checking in this stub.
 						bool __ret = RequestChangeRoomAIRank(
@@ -2279,7 +2279,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestChangeRoomAIRank; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2326,7 +2326,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// All three values are forwarded unchanged; this stub performs no
 						// verification of its own.
@@ -2348,7 +2348,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestPurchaseVerification; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2389,7 +2389,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// shopIndex and orderId are forwarded in read order.
 						bool __ret = RequestBuyShopResource(
@@ -2409,7 +2409,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestBuyShopResource; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2447,7 +2447,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// cID is forwarded exactly as read.
 						bool __ret = RequestSellCard(
@@ -2466,7 +2466,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestSellCard; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2504,7 +2504,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// nickname is forwarded without trimming or validation here.
 						bool __ret = RequestChangeNickname(
@@ -2523,7 +2523,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestChangeNickname; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2556,7 +2556,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = RequestAutoStart(
@@ -2574,7 +2574,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestAutoStart; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2612,7 +2612,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// skill is forwarded exactly as read.
 						bool __ret = SelectSkill(
@@ -2631,7 +2631,7 @@ namespace C2S
 							af.rmiName = RmiName_SelectSkill; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2664,7 +2664,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = ApplicationPause(
@@ -2682,7 +2682,7 @@ namespace C2S
 							af.rmiName = RmiName_ApplicationPause; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2720,7 +2720,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// banID is forwarded exactly as read.
 						bool __ret = RequestBanPlayer(
@@ -2739,7 +2739,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestBanPlayer; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2771,7 +2771,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = RequestNoticeData(
@@ -2789,7 +2789,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestNoticeData; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2831,7 +2831,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// productIndex and orderId are forwarded in read order.
 						bool __ret = RequestBuyPackage(
@@ -2851,7 +2851,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestBuyPackage; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2893,7 +2893,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// type and value are forwarded in read order.
 						bool __ret = RequestGetRewardItem(
@@ -2913,7 +2913,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestGetRewardItem; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -2951,7 +2951,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// aiSlot is forwarded without bounds checking in this stub.
 						bool __ret = RequestAddAI(
@@ -2970,7 +2970,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestAddAI; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3008,7 +3008,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// slot is forwarded exactly as read.
 						bool __ret = RequestInviteFriend(
@@ -3027,7 +3027,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestInviteFriend; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3065,7 +3065,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// aiSlot is forwarded exactly as read.
 						bool __ret = RequestDeleteAI(
@@ -3084,7 +3084,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestDeleteAI; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3129,7 +3129,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The three values reach the handler in read order.
 						bool __ret = RequestAIDead(
@@ -3150,7 +3150,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestAIDead; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3188,7 +3188,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// index is forwarded exactly as read.
 						bool __ret = RequestRanking(
@@ -3207,7 +3207,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestRanking; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3239,7 +3239,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = RequestMemberLeave(
@@ -3257,7 +3257,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestMemberLeave; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3295,7 +3295,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// mode is forwarded exactly as read.
 						bool __ret = RequestUserMail(
@@ -3314,7 +3314,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestUserMail; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3352,7 +3352,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// cmd is forwarded exactly as read.
 						bool __ret = ModeCommand(
@@ -3371,7 +3371,7 @@ namespace C2S
 							af.rmiName = RmiName_ModeCommand; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3409,7 +3409,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// mid is forwarded exactly as read.
 						bool __ret = RequestSelectMailItem(
@@ -3428,7 +3428,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestSelectMailItem; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3466,7 +3466,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// searchID is forwarded without trimming or validation here.
 						bool __ret = RequestSearchID(
@@ -3485,7 +3485,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestSearchID; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3526,7 +3526,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// nickname and type are forwarded in read order.
 						bool __ret = RequestAddFriend(
@@ -3546,7 +3546,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestAddFriend; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3584,7 +3584,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// nickname is forwarded exactly as read.
 						bool __ret = RequestRemoveFriend(
@@ -3603,7 +3603,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestRemoveFriend; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3642,7 +3642,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler still receives the full password as read.
 						bool __ret = RequestSetNewPassword(
@@ -3661,7 +3661,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestSetNewPassword; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3693,7 +3693,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = RequestMyFriendOnServer(
@@ -3711,7 +3711,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestMyFriendOnServer; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3749,7 +3749,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// type is forwarded exactly as read.
 						bool __ret = ClearTutorial(
@@ -3768,7 +3768,7 @@ namespace C2S
 							af.rmiName = RmiName_ClearTutorial; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3810,7 +3810,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// index and isUseble are forwarded in read order.
 						bool __ret = NotifyStageGenInfo(
@@ -3830,7 +3830,7 @@ namespace C2S
 							af.rmiName = RmiName_NotifyStageGenInfo; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3862,7 +3862,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = RequestUpdateFriendInfo(
@@ -3880,7 +3880,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestUpdateFriendInfo; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3918,7 +3918,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// fID is forwarded exactly as read.
 						bool __ret = RequestPlayerInvite(
@@ -3937,7 +3937,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestPlayerInvite; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -3979,7 +3979,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// roomID and tankType are forwarded in read order.
 						bool __ret = AcceptInvite(
@@ -3999,7 +3999,7 @@ namespace C2S
 							af.rmiName = RmiName_AcceptInvite; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -4031,7 +4031,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = RequestInviteRoomInfo(
@@ -4049,7 +4049,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestInviteRoomInfo; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -4082,7 +4082,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// The handler receives only the host and context.
 						bool __ret = ReqeustCompleteRewardVideo(
@@ -4100,7 +4100,7 @@ namespace C2S
 							af.rmiName = RmiName_ReqeustCompleteRewardVideo; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -4154,7 +4154,7 @@ namespace C2S
 							BeforeRmiInvocation(bf);
 						}
 
-						long elapsedTimeMs = PreciseCurrentTime.GetTimeMs();
+						long startTimeMs = PreciseCurrentTime.GetTimeMs();
 						
 						// All five strings are forwarded unchanged in read order.
 						bool __ret = RequestBillingDebug(
@@ -4177,7 +4177,7 @@ namespace C2S
 							af.rmiName = RmiName_RequestBillingDebug; 
 							af.hostID = remote;
 							af.hostTag = hostTag;
-							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - elapsedTimeMs;
+							af.elapsedTime = PreciseCurrentTime.GetTimeMs() - startTimeMs;
 							AfterRmiInvocation(af);
 						}
 					}
@@ -4186,7 +4186,7 @@ namespace C2S
 				default:
 					// Rewinds to the position saved before the ID was read, so the message is left
 					// exactly as it arrived.
-					msg.ReadOffset = len1;
+					msg.ReadOffset = readOffset;
 					return false;
 			}
 			// Reached after any recognized case, including one whose handler returned false.

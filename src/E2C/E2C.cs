@@ -93,7 +93,7 @@ namespace E2C
 		
 		public override bool ProcessReceivedMessage(ReceivedMessage pa, object hostTag)
 		{
-			HostID remote = (HostID)pa.RemoteHostID;
+			HostID remote = pa.RemoteHostID;
 			if( remote == HostID.HostID_None ) 
 				ShowUnknownHostIDWarning(remote);
 

@@ -131,7 +131,7 @@ namespace S2C_PreContact
 		
 		public override bool ProcessReceivedMessage(ReceivedMessage pa, object hostTag)
 		{
-			HostID remote = (HostID)pa.RemoteHostID;
+			HostID remote = pa.RemoteHostID;
 			if( remote == HostID.HostID_None ) 
 				ShowUnknownHostIDWarning(remote);
 
