@@ -282,7 +282,7 @@ public class PreContact : MonoBehaviour
 
         // Connect only starts the attempt; JoinServerComplete reports the outcome later. Setting
         // the flag here lets FrameMove run so that event can be delivered.
-        if (netClient.Connect(netParam) == true)
+        if (netClient.Connect(netParam))
         {
             isConnect = true;
         }

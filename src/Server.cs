@@ -358,7 +358,7 @@ public class Server : MonoBehaviour
 
         if (memberHostID != this.playerHostID)
         {
-            P2PSendUpdateMemberState(memberHostID, (PlayState.PS_READY == playState ? true : false));
+            P2PSendUpdateMemberState(memberHostID, PlayState.PS_READY == playState);
            	P2PSetRoomTimer(DateTime.UtcNow.Second);
         }
     }
@@ -424,8 +424,7 @@ public class Server : MonoBehaviour
 
 	public RoomMember GetRandomMember()
 	{
-		RoomMember aMem = roomMembers.Values[UnityEngine.Random.Range(0, roomMembers.Values.Count)];
-		return aMem;
+		return roomMembers.Values[UnityEngine.Random.Range(0, roomMembers.Values.Count)];
 	}
 
 	public bool IsValidHostID(HostID hostID)
@@ -2602,7 +2601,7 @@ public class Server : MonoBehaviour
 
         int idCount = info.ids.Count();
         int skillCount = info.skills.Count();
-        for (int i = 0; i < idCount && i < skillCount && (HostID)info.ids[i] != HostID.HostID_None; ++i)
+        for (int i = 0; i < idCount && i < skillCount && info.ids[i] != HostID.HostID_None; ++i)
         {
             RoomMember member = GetMember(info.ids[i]);
             if (null != member)
@@ -2692,7 +2691,7 @@ public class Server : MonoBehaviour
             
             int buddy = info.buddy;
 
-            FactoryUICommand.instance.SetRank(index++, rank, name, score, typeCard, 1, buddy);
+            FactoryUICommand.instance.SetRank(index++, rank, name, score, typeCard, (int)Define.RANK_BTN_ADD, buddy);
 		}//foreach
 
         FactoryUICommand.instance.SetLastPage(index);
@@ -2703,7 +2702,7 @@ public class Server : MonoBehaviour
     private bool ReceiveUpdateSearchID(HostID remote, RmiContext rmiContext, Defined.RankingData data)
     {
         // 친구 자료 추가 부분
-        UpdateFriend(data, 1);
+        UpdateFriend(data, (int)Define.RANK_BTN_ADD);
 
         return true;
     }
@@ -2712,7 +2711,7 @@ public class Server : MonoBehaviour
     {
         // 친구 자료 추가 부분
 
-        UpdateFriend(data, 2);
+        UpdateFriend(data, (int)Define.RANK_BTN_DEL);
 
         return true;
     }
@@ -2720,7 +2719,7 @@ public class Server : MonoBehaviour
     private bool ReceiveUpdateRankingOtherPlayer(HostID remote, RmiContext rmiContext, Defined.RankingData data)
     {
         // 친구 자료 추가 부분
-        UpdateFriend(data, 1);
+        UpdateFriend(data, (int)Define.RANK_BTN_ADD);
         return true;
     }
 
@@ -2795,7 +2794,7 @@ public class Server : MonoBehaviour
 
 	private bool ReceiveUpdateMailboxCount(HostID remote, RmiContext rmiContext, int count)
 	{
-		NGUITools.SetActive(FactoryUICommand.instance.ui.main.mainMenu.exclam.gameObject, count > 0 ? true : false);
+		NGUITools.SetActive(FactoryUICommand.instance.ui.main.mainMenu.exclam.gameObject, count > 0);
 
 		Debug.Log("UserMail Count:" + count);
 

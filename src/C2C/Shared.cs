@@ -420,7 +420,7 @@ public static class Shared
 		string sex = item.sex;
 		string type = item.type;
 		string abbreviation = NationTable.instance.GetItem(CardTable.instance.GetItem (index).nation).abbreviation;
-		return "ui_minicard_ch_" + abbreviation + "_" + sex + rank.ToString() + "_" + type;
+		return "ui_minicard_ch_" + abbreviation + "_" + sex + rank + "_" + type;
 	}
 
 	/// <summary>
