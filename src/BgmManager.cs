@@ -55,8 +55,6 @@ public class BgmManager : MonoBehaviour
 
 	void Start ()
 	{
-		AudioSource[] audios = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-
 		if(saveData.info.option.isPlayMusic)
 		{
 			PlayFactoryBgm();
@@ -65,8 +63,6 @@ public class BgmManager : MonoBehaviour
 
 	void Update ()
 	{
-		AudioSource[] audios = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-
 		// Runs every frame, so a change to the music toggle or volume takes effect at once;
 		// switching music off mutes rather than stops the clip.
 		audio.volume = saveData.info.option.isPlayMusic ? saveData.info.option.soundVolume : 0.0f;

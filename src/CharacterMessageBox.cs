@@ -95,7 +95,7 @@ public class CharacterMessageBox : MonoBehaviour
 	{
 		isEnd = true;
 		
-		if(isUseCallback == true)
+		if(isUseCallback)
 		{
 			onOKDelegate();
 		}
@@ -103,7 +103,7 @@ public class CharacterMessageBox : MonoBehaviour
 
 	void Update ()
 	{
-		if(isEnd == true)
+		if(isEnd)
 		{
 			Inactive();
 		}

@@ -258,7 +258,6 @@ public class TitleCommand : MonoBehaviour {
             return;
         }
         string id = save.info.id;
-        string name = save.info.name;
         string password = string.Empty;
 
         string inputPassword = ui.loginEvrenix.Password;
@@ -472,7 +471,6 @@ public class TitleCommand : MonoBehaviour {
         }
         if (string.IsNullOrEmpty(serverData.nickName))
         {
-            string id = save.info.id;
             string name = save.info.name;
             Server.instance.RequestChangeNickname(name);
         }
@@ -484,7 +482,7 @@ public class TitleCommand : MonoBehaviour {
 
         // The notice shows when the "today" flag is set, or when the day-of-year differs from the
         // last close, so a year change shows it too.
-        bool isViewNotice = save.info.option.isViewNoticeToday ? true : (save.info.option.lastConnectDayOfYear != DateTime.Today.DayOfYear);
+        bool isViewNotice = save.info.option.isViewNoticeToday || (save.info.option.lastConnectDayOfYear != DateTime.Today.DayOfYear);
 
         // Last year의 하루는 새해를 채 115.365일만 넘겨도 이전 날로 인식한다. 그래서 일단 땜빵으로 막는다.
         if (DateTime.Today.DayOfYear == 1 && save.info.option.lastConnectDayOfYear >= 365)
@@ -534,9 +532,6 @@ public class TitleCommand : MonoBehaviour {
                 server.Disconnect();
                 ServerAlert.instance.Active(msg, false);
             }
-        }
-        else
-        {
         }
     }
 

@@ -237,13 +237,13 @@ public class UIInterfaceFactoryMailBox : MonoBehaviour
 
 		int fRes = Mathf.RoundToInt(res);
 		
-		float fResXXXX = res - fRes;
+		float fraction = res - fRes;
 
-		bool divEven = fResXXXX >= 0.1999f ? true : false;
+		bool hasPartialPage = fraction >= 0.1999f;
 
 		int divResult;
 
-		if (divEven)
+		if (hasPartialPage)
 		{
 			divResult = fRes + 1;
 		}

@@ -16,7 +16,7 @@ public class UIInterfaceFactoryMyRanking : MonoBehaviour
 	/// </summary>
 	public void Set( int numRank, string name, int score, string spriteName )
 	{
-		if( this.rank == null || this.rank == null || this.score == null )
+		if( this.rank == null || this.score == null )
 			return;
 
 		this.rank.text = numRank.ToString();

@@ -74,14 +74,12 @@ public class UIInterfaceFactoryRankingSlotItem : MonoBehaviour
 		if (!AlertYesNo.IsActive ())
 		{
 
-			// Captured for the callback, which reads the name label when the user confirms, not
-			// when the dialog opens.
-			UIInterfaceFactoryRankingSlotItem self = this;
+			// The callback reads the name label when the user confirms, not when the dialog opens.
 			AlertYesNo.instance.Active( str, delegate()
 			                            {
 				// 친구요청
 				AlertYesNo.instance.Inactive();
-				Server.instance.RequestAddFriend( self.name.text, 0 );
+				Server.instance.RequestAddFriend( name.text, 0 );
 			});
 		}
 	}
@@ -95,12 +93,10 @@ public class UIInterfaceFactoryRankingSlotItem : MonoBehaviour
 
 		if (!AlertYesNo.IsActive ())
 		{
-			UIInterfaceFactoryRankingSlotItem self = this;
-			
 			AlertYesNo.instance.Active( str, delegate( )
 			                           {
 				AlertYesNo.instance.Inactive();
-				Server.instance.RequestDelFriend( self.name.text );
+				Server.instance.RequestDelFriend( name.text );
 
 				FactoryUICommand.instance.ui.social.friends.RefreshPage();
 			});
