@@ -351,9 +351,9 @@ public class AIHelthManager : MonoBehaviour
 
                 case Defined.APCReward.AR_GOLD:
                     {
-                        DropItemTable.Item ironInfo = DropItemTable.instance.GetItem(Defined.DropItemType.GOLD);
+                        DropItemTable.Item goldInfo = DropItemTable.instance.GetItem(Defined.DropItemType.GOLD);
                         GameObject go = Shared.CreateItem(Shared.itemGold, transform.position, Quaternion.identity);
-                        go.SendMessage("SetValue", UnityEngine.Random.Range(ironInfo.from, ironInfo.to));
+                        go.SendMessage("SetValue", UnityEngine.Random.Range(goldInfo.from, goldInfo.to));
                     } break;
             }
         }

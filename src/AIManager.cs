@@ -108,8 +108,7 @@ public class AIManager : MonoBehaviour
             // Range is rechecked at most every 0.3 seconds. The extra 1 unit of margin lets it
             // fire just past turretRange.
             nextFireTime = time + 0.3f;
-            bool fire = Vector3.Distance(transform.position, objectState.target.transform.position) < objectState.status.turretRange + 1;
-            objectState.isFire = fire;
+            objectState.isFire = Vector3.Distance(transform.position, objectState.target.transform.position) < objectState.status.turretRange + 1;
         }
     }
 
@@ -125,10 +124,10 @@ public class AIManager : MonoBehaviour
         if (time >= nextSearchTime || objectState.target == null || objectState.target.isDead)
         {
             nextSearchTime = time + 0.3f;
-            ObjectState finder = Identifiers.instance.FindNearTarget(objectState);
-            if (finder != null)
+            ObjectState nearTarget = Identifiers.instance.FindNearTarget(objectState);
+            if (nearTarget != null)
             {
-                objectState.target = finder;
+                objectState.target = nearTarget;
             }
         }
         //If you are hit and there is an attack target, we attack by force.

@@ -144,7 +144,7 @@ public class AIMoveManager : MonoBehaviour
         RaycastHit hit;
         if (Physics.Raycast(transform.position + new Vector3(0, 5, 0), -Vector3.up, out hit, Mathf.Infinity, Shared.groundStateMask))
         {
-            isWater = hit.transform.gameObject.layer == Shared.waterLayer ? true : false;
+            isWater = hit.transform.gameObject.layer == Shared.waterLayer;
             waterParticle.transform.position = hit.point;
         }
     }
@@ -264,19 +264,18 @@ public class AIMoveManager : MonoBehaviour
 
                     // Water cuts the target speed to 40 percent.
                     float speedFact = (isWater ? 0.4f : 1) * moveSpeed * incline;
-                    float direction = speedFact;
 
-                    if (direction > cSpeed)
+                    if (speedFact > cSpeed)
                     {
-                        cSpeed = Mathf.Min(direction, cSpeed + appoachSpeed * Time.smoothDeltaTime);
+                        cSpeed = Mathf.Min(speedFact, cSpeed + appoachSpeed * Time.smoothDeltaTime);
                         // rammingPower ramps up and down with cSpeed, and it is cleared after
                         // every collision, so repeated contact sends little ramming power.
-                        rammingPower = Mathf.Min(direction, rammingPower + appoachSpeed * Time.smoothDeltaTime);
+                        rammingPower = Mathf.Min(speedFact, rammingPower + appoachSpeed * Time.smoothDeltaTime);
                     }
-                    else if (direction < cSpeed)
+                    else if (speedFact < cSpeed)
                     {
-                        cSpeed = Mathf.Max(direction, cSpeed - appoachSpeed * Time.smoothDeltaTime);
-                        rammingPower = Mathf.Max(direction, rammingPower - appoachSpeed * Time.smoothDeltaTime);
+                        cSpeed = Mathf.Max(speedFact, cSpeed - appoachSpeed * Time.smoothDeltaTime);
+                        rammingPower = Mathf.Max(speedFact, rammingPower - appoachSpeed * Time.smoothDeltaTime);
                     }
 
                     if (cSpeed != 0)

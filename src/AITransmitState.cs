@@ -49,7 +49,7 @@ public class AITransmitState : MonoBehaviour
         lastFire = false;
 
 		///for shared ui...
-		if(objectState.isClientOnly == false)
+		if(!objectState.isClientOnly)
 	        Server.instance.RequestAIDead(objectState.slot, attackerID, objectState.objectIndex);
     }
 
@@ -60,7 +60,7 @@ public class AITransmitState : MonoBehaviour
 
     private bool IsFireStateChange()
     {
-        return objectState.isFire == lastFire ? false : true;
+        return objectState.isFire != lastFire;
     }
 
     private bool IsPathPosStateChange()

@@ -237,7 +237,7 @@ public class ActiveHelthManager : MonoBehaviour
             case Defined.DropItemType.NOS:
                 Defined.BuffInfo buffInfo = InstanceBuffTable.instance.GetNosBuff();
                 objectState.AddBuff(buffInfo);
-                Server.instance.ActiveBuff(150001);
+                Server.instance.ActiveBuff(InstanceBuffTable.NOS_BUFF);
                 SendMessage("StartNos", buffInfo.time);
                 break;
             case Defined.DropItemType.COPPER:

@@ -60,9 +60,9 @@ public class ActiveSkillManager : MonoBehaviour
     /// <param name="index">스킬 테이블 인덱스</param>
     void ActiveSkill(int index)
     {
-        // The skill is looked up before the checks because UseActiveSkill reads selectSkill.
+        // The skill is looked up before the checks because CanUseActiveSkill reads selectSkill.
         selectSkill = ActiveSkillTable.instance.GetItem(index);
-        if (GameMode.instance.isRun && objectState.isAlive && !objectState.isOverturn && UseActiveSkill())
+        if (GameMode.instance.isRun && objectState.isAlive && !objectState.isOverturn && CanUseActiveSkill())
         {
             // Points are spent and the cooldown set before the skill object is spawned.
             objectState.ConsumeSkillPoint(selectSkill.point);
@@ -88,7 +88,7 @@ public class ActiveSkillManager : MonoBehaviour
     /// 스킬 발동이 가능한지 체크
     /// </summary>
     /// <returns>발동 가능 상태 리턴</returns>
-    bool UseActiveSkill()
+    bool CanUseActiveSkill()
     {
         // Both enough points and an expired cooldown are needed.
         return objectState.skillPoint >= selectSkill.point && time >= nextCoolTime;

@@ -112,7 +112,7 @@ public class ActiveStatusManager : MonoBehaviour
             if (durability > 0)
             {
                 float hp = objectState.status.maxHP;
-                hp *= ((float)durability * 0.01f);
+                hp *= (durability * 0.01f);
                 objectState.status.durabilityHP = objectState.hp = (int)hp;
             }
             else

@@ -24,8 +24,8 @@ public class BunkerManager : MonoBehaviour
         objectState.bullet = bullet;
         // Rank and AI type are sent in Awake so they arrive before the status setup in Start.
         objectState.isClientOnly = true;
-        ((MonoBehaviour)objectState).SendMessage("SetAIType", AIManager.FSMObjectType.OT_AI_OBJECT);
-        ((MonoBehaviour)objectState).SendMessage("SetRank", (Defined.TankRank)Server.instance.aiRank);
+        objectState.SendMessage("SetAIType", AIManager.FSMObjectType.OT_AI_OBJECT);
+        objectState.SendMessage("SetRank", (Defined.TankRank)Server.instance.aiRank);
 
         CreateHud();
     }

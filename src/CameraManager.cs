@@ -39,21 +39,19 @@ public class CameraManager : MonoBehaviour
 		// Example: turretRange 20 with camType 2 (distance 2.3) gives a follow distance of 46.
 		float tempDistance = target.status.turretRange * distance;
 		float tempTraverseAngle = target.transform.eulerAngles.y + traverseAngle;
-		float tempElevationAngle = elevationAngle;
 		
 		// Lerp factor 10 * deltaTime closes about a sixth of the gap per frame at 60 fps; above
 		// 0.1 s per frame the factor passes 1 and overshoots.
 		currentDistance = Mathf.Lerp(currentDistance, tempDistance, 10.0f * Time.deltaTime);
 		currentTraverseAngle = Mathf.LerpAngle(currentTraverseAngle, tempTraverseAngle, 5.0f*Time.smoothDeltaTime);
-		currentElevationAngle = Mathf.LerpAngle(currentElevationAngle, tempElevationAngle, 5.0f*Time.smoothDeltaTime);
+		currentElevationAngle = Mathf.LerpAngle(currentElevationAngle, elevationAngle, 5.0f*Time.smoothDeltaTime);
 
 		Vector3 position = target.transform.position 
 		- Quaternion.Euler(currentElevationAngle, currentTraverseAngle, 0) * Vector3.forward * currentDistance;
 		
-		float lastPos = currentPosition.y;
 		// Height is smoothed separately from the previous frame's position so bumps in terrain do
 		// not jolt the camera.
-		position.y = Mathf.Lerp(lastPos, position.y, 10.0f*Time.smoothDeltaTime);
+		position.y = Mathf.Lerp(currentPosition.y, position.y, 10.0f*Time.smoothDeltaTime);
 		
 		transform.position = currentPosition = position;
 		// Looks at a point lookAtDistance ahead of the tank along the current heading, not at the
@@ -72,13 +70,9 @@ public class CameraManager : MonoBehaviour
 
 		// Snaps straight to the pose without smoothing; the distance here is a fixed 27 plus the
 		// setting, not scaled by turret range.
-		float tempDistance = 27 + distance;
-		float tempTraverseAngle = target.transform.eulerAngles.y + traverseAngle;
-		float tempElevationAngle = elevationAngle;
-		
-		currentDistance = tempDistance;
-		currentTraverseAngle = tempTraverseAngle;
-		currentElevationAngle = tempElevationAngle;
+		currentDistance = 27 + distance;
+		currentTraverseAngle = target.transform.eulerAngles.y + traverseAngle;
+		currentElevationAngle = elevationAngle;
 
 		Vector3 position = target.transform.position 
 		- Quaternion.Euler(currentElevationAngle, currentTraverseAngle, 0) * Vector3.forward * currentDistance;
@@ -92,7 +86,7 @@ public class CameraManager : MonoBehaviour
 	{
 		this.target = target;
 
-		if(isSetPosition == true)
+		if(isSetPosition)
 		{
 			SetTargetPosition();
 		}

@@ -133,7 +133,7 @@ public class ChangeMaterial : MonoBehaviour
 		renderer.material = lockMaterial;
 	}
 
-	void Hit (global::Defined.HitType hitType)
+	void Hit (Defined.HitType hitType)
 	{
 		if (hitType == Defined.HitType.TICK)
 		{

@@ -25,15 +25,15 @@ public class ControllerJoystick : MonoBehaviour
 		// padType 1 shows buttons, 2 shows the stick; any other value leaves both as they were.
 		switch(SaveData.instance.info.option.padType)
 		{
-		case 1 : NGUITools.SetActive(stick, false); NGUITools.SetActive(button, true); padType = PadType.JT_BUTTON; break;
-		case 2 : NGUITools.SetActive(stick, true); NGUITools.SetActive(button, false); padType = PadType.JT_STICK; break;
+		case (int)PadType.JT_BUTTON : NGUITools.SetActive(stick, false); NGUITools.SetActive(button, true); padType = PadType.JT_BUTTON; break;
+		case (int)PadType.JT_STICK : NGUITools.SetActive(stick, true); NGUITools.SetActive(button, false); padType = PadType.JT_STICK; break;
 		}
 
 	}
 
 	void Update ()
 	{	
-		if( Player.instance == null || Player.instance.state.isDead == true)
+		if( Player.instance == null || Player.instance.state.isDead)
 		{
 			return;
 		}
