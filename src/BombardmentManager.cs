@@ -23,7 +23,7 @@ public class BombardmentManager : MonoBehaviour
 
         delayTime = 0.0f;
 
-        ObjectState state = Player.instance.state; ;
+        ObjectState state = Player.instance.state;
 
         // The marker colour depends on whether the strike shares the local player's alliance.
         GameObject prefab = (state.alliance == info.alliance ? playerMarkPrefab : enemyMarkPrefab);

@@ -27,7 +27,7 @@ public class DropItemManager : MonoBehaviour
         // SetInitPosition must arrive before Start so the item begins in INIT with its collider
         // off, keeping it from being picked mid-slide.
         state = isUpdateInitPostion ? State.INIT : State.UPDATE;
-		collider.enabled = isUpdateInitPostion ? false : true;
+		collider.enabled = !isUpdateInitPostion;
 
         time = 0.0f;
 	}

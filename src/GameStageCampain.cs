@@ -204,7 +204,6 @@ public class GameStageCampain : GameStage {
 				Identifiers.instance.AddObject(roomMember.identifier, roomMember.objectState);
 				 
 				if(isOwner) {
-					CameraManager camMgr = Camera.main.GetComponent<CameraManager>();
 					camMgr.SetTarget(roomMember.objectState, true);
 					tankInstance.SendMessage("PlayerTank");
 				}
@@ -728,7 +727,7 @@ public class GameStageCampain : GameStage {
 
 			// Bonus vehicles are team 2. They run the shared path list and are client-only, so
 			// each client removes them itself in UpdateMoveAI.
-			int cTeam = 2;
+			int cTeam = Shared.ALLIANCE_RED;
 			GenManager gen = moveAIInfo.gen;
 			GameObject tankInstance = Shared.CreateAIMove(Shared.aiObject, aiMember.info.type, gen.GetPosition(), gen.GetRotation(), aiMember.identifier, cTeam, path);
 			tankInstance.SendMessage("SetRank", rank);
@@ -755,8 +754,7 @@ public class GameStageCampain : GameStage {
 			Identifiers.instance.AddObject(aiMember.identifier, aiMember.objectState);
 			aiMember.objectState.slot = aiMember.slot;
 
-			APCTable.Item itemTable = APCTable.instance.GetItem(index);
-			string output = string.Format(StringTable.instance.GetString("bonusAIIn"), StringTable.instance.GetString(itemTable.type));
+			string output = string.Format(StringTable.instance.GetString("bonusAIIn"), StringTable.instance.GetString(apc.type));
 			GameMode.instance.ui.output.Add(output, Color.red, 1.0f);
 
 			moveAIs.Add(state);
@@ -848,7 +846,7 @@ public class GameStageCampain : GameStage {
 		
 			server.aiMembers.Add(identifier, aiMember);
 		
-			int cTeam = 2;
+			int cTeam = Shared.ALLIANCE_RED;
 			GenManager gen = GetGen(group);
 			GameObject tankInstance = Shared.CreateAITank(Shared.aiObject, type, gen.GetPosition(), gen.GetRotation(), aiMember.identifier, cTeam);
 			tankInstance.SendMessage("SetModulus", modulus);

@@ -59,10 +59,10 @@ public class GameStageNetBattle : GameStage
 		}
 		ui.ret.text = resultInfo.result.isDraw ? StringTable.instance.GetString("draw") : (resultInfo.result.isWin ? StringTable.instance.GetString("victory") : StringTable.instance.GetString("defeat"));
 		ui.ret.color = resultInfo.result.isDraw ? new Color(0.8f, 0.8f, 0.8f) : (resultInfo.result.isWin ? new Color(0.5f, 1f, 0.5f) : new Color(1f, 0.5f, 0.5f));
-		// Total gold reward is the sum of the three gold entries; gp2 is summed but not shown.
-		int gp1 = resultInfo.result.golds [0] + resultInfo.result.golds [1] + resultInfo.result.golds [2];
-		int gp2 = resultInfo.result.ranks [0] + resultInfo.result.ranks [1] + resultInfo.result.ranks [2];
-		ui.gpReward.text = gp1.ToString() + " gp";
+		// Total gold reward is the sum of the three gold entries; totalRank is summed but not shown.
+		int totalGold = resultInfo.result.golds [0] + resultInfo.result.golds [1] + resultInfo.result.golds [2];
+		int totalRank = resultInfo.result.ranks [0] + resultInfo.result.ranks [1] + resultInfo.result.ranks [2];
+		ui.gpReward.text = totalGold.ToString() + " gp";
 		for (int i = 0; i < 3; i++) {
 			ui.rewardGoldItems [i].value.text = resultInfo.result.golds [i].ToString() + " gp";
 		}
@@ -145,7 +145,7 @@ public class GameStageNetBattle : GameStage
 	{
 		ObjectState objectState = Identifiers.instance.GetObject(identifier);
 		if (objectState) {
-			GenManager gen = genIndex >= 0 ? GetRandomGen(genIndex) : GetGen(identifier);
+			GenManager gen = genIndex >= 0 ? GetFirstGen(genIndex) : GetGen(identifier);
 			objectState.transform.position = gen.GetPosition();
 			objectState.transform.rotation = gen.GetRotation();
 			objectState.Revival();
@@ -190,8 +190,7 @@ public class GameStageNetBattle : GameStage
 			Identifiers.instance.AddObject(member.identifier, member.objectState);
 			member.objectState.slot = member.slot;
 
-			APCTable.Item item2 = APCTable.instance.GetItem (index);
-			string message = string.Format(StringTable.instance.GetString("bonusAIIn"), StringTable.instance.GetString(item2.type));
+			string message = string.Format(StringTable.instance.GetString("bonusAIIn"), StringTable.instance.GetString(item.type));
 			GameMode.instance.ui.output.Add(message, Color.red, 1.0f);
 			
 			moveAIs.Add (state);
@@ -302,7 +301,7 @@ public class GameStageNetBattle : GameStage
 			}
 			// Only the leader rolls the spawn time, delay plus 0 to 59 seconds; other clients keep
 			// genTime unset, but they never spawn the bonus tank themselves.
-			if (applyMoveAI == true) {
+			if (applyMoveAI) {
 				if (server.IsLeader()) {
 					moveAIInfo.genTime = moveAIInfo.delayTime + UnityEngine.Random.Range(0, 60);
 				}
@@ -346,7 +345,7 @@ public class GameStageNetBattle : GameStage
 
 	private void CheckGenPoints()
 	{
-		if (isPlaying == true) {
+		if (isPlaying) {
 			if (server.IsLeader()) {
 				bool newState = false;
 				for(int i = 0; i < genInfos.Length; i++) {
@@ -446,16 +445,16 @@ public class GameStageNetBattle : GameStage
 		}
 		case State.BATTLE_PLAY: {
 			if (server.playState == Server.PlayState.PS_PLAY) {
-				if (isPlaying == true) {
-					// Despite the name this holds whole seconds since the server start time, not
-					// minutes; the timer, move AI spawn check and remaining time all use it.
-					int miniuteTime = (int)((server.time - server.startTime)/1000);
+				if (isPlaying) {
+					// Whole seconds since the server start time; the timer, move AI spawn check and
+					// remaining time all use it.
+					int elapsedTime = (int)((server.time - server.startTime)/1000);
 					time += Time.smoothDeltaTime;
-					if (applyMoveAI && server.IsLeader () && miniuteTime >= moveAIInfo.genTime && !moveAIInfo.isGen) {
+					if (applyMoveAI && server.IsLeader () && elapsedTime >= moveAIInfo.genTime && !moveAIInfo.isGen) {
 						moveAIInfo.isGen = true;
 						// Only the leader creates the bonus tank, and the type alternates between
 						// two table entries by the parity of the current second, 170000 or 170001.
-						int aiType = 170000+(miniuteTime%2);
+						int aiType = 170000+(elapsedTime%2);
 						// Pre-increment keeps bonus slots above the slots already handed out by
 						// InitAIObject, which post-increments from the same counter starting at
 						// 100.
@@ -470,7 +469,7 @@ public class GameStageNetBattle : GameStage
 						main.playerPoint.text = killCntMy + " Kill";
 						// With TIME_TEAM at 306 and the six second countdown, about 300 seconds of
 						// play remain; for example at 66 s elapsed this shows 240 as "04:00".
-						int remainTime = runningTime-miniuteTime;
+						int remainTime = runningTime-elapsedTime;
 						main.timer.text = string.Format("{0:00}:{1:00}", remainTime/60, remainTime%60);
 						// Each second of the last ten is announced once; lastOutputTimer stops
 						// repeats across frames within the same second.
@@ -520,11 +519,11 @@ public class GameStageNetBattle : GameStage
 	{
 		// Index steps back after RemoveAt so the element shifted into this slot is still checked
 		// in the same pass.
-		for (int temp = 0; temp < moveAIs.Count; temp++) {
-			if (moveAIs[temp].isMoveComplete) {
-				DeleteMoveAI(moveAIs[temp]);
-				moveAIs.RemoveAt(temp);
-				temp--;
+		for (int index = 0; index < moveAIs.Count; index++) {
+			if (moveAIs[index].isMoveComplete) {
+				DeleteMoveAI(moveAIs[index]);
+				moveAIs.RemoveAt(index);
+				index--;
 			}
 		}
 	}
@@ -716,10 +715,9 @@ public class GameStageNetBattle : GameStage
 	}
 
 	/// <summary>
-	/// Despite the name there is no randomness: it returns the first gen of the given GenInfo, or
-	/// null if the index is out of range.
+	/// Returns the first gen of the given GenInfo, or null if the index is out of range.
 	/// </summary>
-	private GenManager GetRandomGen(int index)
+	private GenManager GetFirstGen(int index)
 	{
 		try {
 			GenInfo info = genInfos[index];
@@ -866,5 +864,4 @@ public class GameStageNetBattle : GameStage
 	private UILabel notice;
 	private float time = 0;
 
-	private static AlertYesNo.Callback sq;
 }

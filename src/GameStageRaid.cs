@@ -92,22 +92,22 @@ public class GameStageRaid : GameStage
 		if (server.IsConnect())
 		{
 			Server.RoomMember iam = server.GetMember(server.playerHostID);
-			int mapNumber = iam.identifier / 10;
+			int playerAlliance = iam.identifier / 10;
 			
 			foreach(Server.RoomMember member in server.roomMembers.Values)				
 			{		
 				bool isPlayer = member.hostID == server.playerHostID;
 		
 				int identifier = member.identifier;
-				int mapNumber2 = member.identifier / 10;
+				int alliance = member.identifier / 10;
 
 				GenManager gen = GetGen(0);
 
 				if (isPlayer)
 					playerTankType = member.tank.type;
 				
-				GameObject prefab = isPlayer ? (Shared.playerObject) : (Shared.friendObject);
-				GameObject tank = Shared.CreateTank(prefab, member.tank, gen.GetPosition(), gen.GetRotation(), identifier, mapNumber2);
+				GameObject prefab = isPlayer ? Shared.playerObject : Shared.friendObject;
+				GameObject tank = Shared.CreateTank(prefab, member.tank, gen.GetPosition(), gen.GetRotation(), identifier, alliance);
 				ObjectState state = tank.GetComponent<ObjectState>();
 
 				if (member.card != null)
@@ -130,8 +130,7 @@ public class GameStageRaid : GameStage
 				
 				if (isPlayer)
 				{
-					CameraManager manager = Camera.main.GetComponent<CameraManager>();
-					manager.SetTarget(member.objectState, true);
+					camMgr.SetTarget(member.objectState, true);
 					tank.SendMessage("PlayerTank");
 				}
 			}
@@ -146,7 +145,7 @@ public class GameStageRaid : GameStage
 	{
 		UpdateMemberState();
 
-		int timer = (-1);
+		int timer = -1;
 
 		switch (state)
 		{
@@ -163,7 +162,7 @@ public class GameStageRaid : GameStage
 				// Server times are in milliseconds, so this counts down from 6 whole seconds after
 				// startTime; at 2500 ms elapsed it reads 6 - 2 = 4. The intro shows 6 to 4 in the
 				// wait panel, then hands off to READY at 3.
-				timer = (6 - (int)((server.time - server.startTime) / 1000));
+				timer = 6 - (int)((server.time - server.startTime) / 1000);
 				if(timer > 3)
 				{
 					if (count != timer)
@@ -186,7 +185,7 @@ public class GameStageRaid : GameStage
 			}
 			else
 			{
-				GameMode.instance.ui.wait.state.text = StringTable.instance.GetString(server.playState == Server.PlayState.PS_LOAD ? ("loadingdata") : ("waitinguser"));
+				GameMode.instance.ui.wait.state.text = StringTable.instance.GetString(server.playState == Server.PlayState.PS_LOAD ? "loadingdata" : "waitinguser");
 			}
 
 		}			
@@ -196,7 +195,7 @@ public class GameStageRaid : GameStage
 		{
 			// Same clock as the intro, so READY covers the last 3 seconds (3, 2, 1) and play
 			// begins when the value reaches 0 or goes below.
-			timer = (6 - (int)((server.time - server.startTime) / 1000));
+			timer = 6 - (int)((server.time - server.startTime) / 1000);
 			if (timer > 0)
 			{
 				if (count != timer)
@@ -221,7 +220,7 @@ public class GameStageRaid : GameStage
 				{
 					// Whole seconds since startTime, which includes the 6 second countdown;
 					// remainTime below is measured against the same start.
-					int timer2 = (int)((server.time - server.startTime) / 1000);
+					int elapsedTime = (int)((server.time - server.startTime) / 1000);
 				
 					// Local elapsed play time that drives the alert and intro-typing schedules; it
 					// only advances while playing.
@@ -316,7 +315,7 @@ public class GameStageRaid : GameStage
 
 						// With the default limit of 66 and 6 seconds of countdown, this shows 60
 						// seconds when play begins; UpdateTimeLimit extends it.
-						int remainTime = currentLimitTime - timer2;
+						int remainTime = currentLimitTime - elapsedTime;
 						uiState.timer.text = System.String.Format("{0:00}:{1:00}", remainTime / 60, remainTime % 60);
 
 						// lastOutputTimer makes each of the last 10 seconds show once even though
@@ -386,7 +385,7 @@ public class GameStageRaid : GameStage
 					uiMember.userName.text = "AI " + i;
 					uiMember.player.enabled = false;					
 					uiMember.leader.enabled = false;					
-					uiMember.state.text = ("playing");
+					uiMember.state.text = "playing";
 					uiMember.picture.spriteName = "social_visit";
 					
 					if (server.currentPlayType == Server.PlayType.PT_Team4)
@@ -425,12 +424,12 @@ public class GameStageRaid : GameStage
 					uiMember.state.text = key.Length > 0 ? StringTable.instance.GetString(key) : string.Empty;
 
 					// pingDelay is split into ping.Length equal bands and clamped to 0..Length.
-					// More delay lights fewer bars; with 4 bars and a delay of 0.5, rank is 2, so
+					// More delay lights fewer bars; with 4 bars and a delay of 0.5, pingCount is 2, so
 					// 2 bars are lit.
-					int rank = Mathf.Clamp((int)(member.pingDelay / (1.0f / uiMember.ping.Length)), 0, uiMember.ping.Length);
+					int pingCount = Mathf.Clamp((int)(member.pingDelay / (1.0f / uiMember.ping.Length)), 0, uiMember.ping.Length);
 					for (int ir = 0; ir < uiMember.ping.Length; ir++)
 					{
-						if(uiMember.ping.Length - rank > ir)
+						if(uiMember.ping.Length - pingCount > ir)
 							uiMember.ping[ir].enabled = true;
 						else
 							uiMember.ping[ir].enabled = false;
@@ -493,7 +492,7 @@ public class GameStageRaid : GameStage
 			{
 				// lastGenIndex is hidden from the inspector and kept across calls, so repeated
 				// spawns rotate through the points.
-				++(genInfo[i].lastGenIndex);
+				++genInfo[i].lastGenIndex;
 				if (genInfo[i].lastGenIndex >= genInfo[i].gens.Count)
 					genInfo[i].lastGenIndex = 0;
 
@@ -526,14 +525,14 @@ public class GameStageRaid : GameStage
 
 	void OnEndEffect()
 	{
-		((Component)GameMode.instance).SendMessage("ResultGame");
+		GameMode.instance.SendMessage("ResultGame");
 		isResult = true;
 	}
 
 	void ResultMatch(Defined.ResultMatchInfo resultMatchInfo)
 	{
 		resultInfo = resultMatchInfo;
-		base.SendMessage(resultInfo.result.isWin ? ("Win") : ("Lose"));
+		SendMessage(resultInfo.result.isWin ? "Win" : "Lose");
 	}
 	
 	/// <summary>
@@ -588,7 +587,7 @@ public class GameStageRaid : GameStage
 
 			for (int i = 0; i < 3; i++)
 			{
-				gameResult.rewardGoldItems[i].value.text = (resultInfo.result.golds[i]).ToString() + " gp";
+				gameResult.rewardGoldItems[i].value.text = resultInfo.result.golds[i].ToString() + " gp";
 			}
 
 			gameResult.rewardMetalItems[0].value.text = resultInfo.result.metal.copper.ToString();
@@ -771,7 +770,7 @@ public class GameStageRaid : GameStage
 			server.aiMembers.Add(identifier, aiMember);
 
 			// Team index 2 marks the wave mobs as the enemy side, with red flags and enemy colors.
-			int teamIndex = 2;
+			int teamIndex = Shared.ALLIANCE_RED;
 			GenManager gen = GetGen(group);
 			GameObject tank = Shared.CreateAITank(Shared.aiObject, type, gen.GetPosition(), gen.GetRotation(), identifier, teamIndex);
 			tank.SendMessage("SetModulus", modulus);
@@ -868,7 +867,6 @@ public class GameStageRaid : GameStage
 		NGUITools.SetActive(GameMode.instance.ui.buttons.skillA, ServerData.instance.selectSkill > 0);
 		NGUITools.SetActive(GameMode.instance.ui.buttons.camera, false);
 
-		CameraManager camMgr = Camera.main.GetComponent<CameraManager>();
 		camMgr.SetTarget(Player.instance.state, true);
 	}
 

@@ -71,7 +71,7 @@ public class GameStageTutorial : GameStage
 		info.type = 10003;
 		// The player tank is built locally rather than from server data; its HUD is wired by hand
 		// below, the same way as the enemy tanks in Step3.
-		GameObject playerObj = Shared.CreateTank(Shared.playerObject, info, playerGen.GetPosition(), playerGen.GetRotation(), 10, 1);
+		GameObject playerObj = Shared.CreateTank(Shared.playerObject, info, playerGen.GetPosition(), playerGen.GetRotation(), 10, Shared.ALLIANCE_BLUE);
 		playerObj.SendMessage("SetDurability", info.durability);
 		ObjectState playerState = playerObj.GetComponent<ObjectState>();
 		GameObject hudDisplay = GameMode.instance.AddOutputHudDisplay(playerObj.transform);
@@ -120,7 +120,7 @@ public class GameStageTutorial : GameStage
 	{
 		// Server time is in milliseconds, so dividing by 1000 gives whole seconds since Awake,
 		// e.g. 125000 ms shows as "02:05".
-		int seconds = (int)((server.time - startTime) / (long)1000);
+		int seconds = (int)((server.time - startTime) / 1000);
 		GameMode.instance.ui.state.timer.text = string.Format("{0:00}:{1:00}", (seconds / 60), (seconds % 60));
 
 		// Step timing uses the local accumulated time, not server time, so it stays relative to
@@ -238,7 +238,7 @@ public class GameStageTutorial : GameStage
 		info.durability = 20;
 		info.reinforces.Clear();
 		info.type = 10003;
-		GameObject obj = Shared.CreateTank(Shared.aiObject, info, firstMobGen.GetPosition(), firstMobGen.GetRotation(), 21, 2);
+		GameObject obj = Shared.CreateTank(Shared.aiObject, info, firstMobGen.GetPosition(), firstMobGen.GetRotation(), 21, Shared.ALLIANCE_RED);
 		obj.SendMessage("SetDurability", info.durability);
 		// This first enemy gets Tutorial(false) while later ones get Tutorial with no argument, so
 		// it is set up differently from the rest.
@@ -269,7 +269,7 @@ public class GameStageTutorial : GameStage
 		// Firing is blocked while the player learns to switch targets with two enemies alive.
 		fireBtns[0].isEnabled = false;
 
-		obj = Shared.CreateTank(Shared.aiObject, info, secMobGens[0].GetPosition(), secMobGens[0].GetRotation(), 21, 2);
+		obj = Shared.CreateTank(Shared.aiObject, info, secMobGens[0].GetPosition(), secMobGens[0].GetRotation(), 21, Shared.ALLIANCE_RED);
 		obj.SendMessage("SetDurability", info.durability);
 		obj.SendMessage("Tutorial");
 		state = obj.GetComponent<ObjectState>();
@@ -283,7 +283,7 @@ public class GameStageTutorial : GameStage
 		state.hudDisplay.userName.color = Shared.enemyColor;
 		state.hudDisplay.hpBar.color = Shared.enemyColor;
 
-		obj = Shared.CreateTank(Shared.aiObject, info, secMobGens[1].GetPosition(), secMobGens[1].GetRotation(), 21, 2);
+		obj = Shared.CreateTank(Shared.aiObject, info, secMobGens[1].GetPosition(), secMobGens[1].GetRotation(), 21, Shared.ALLIANCE_RED);
 		obj.SendMessage("SetDurability", info.durability);
 		obj.SendMessage("Tutorial");
 		state = obj.GetComponent<ObjectState>();
@@ -341,7 +341,7 @@ public class GameStageTutorial : GameStage
 		// Only the skill is allowed against the third enemy; fire is turned back on after it dies.
 		fireBtns[0].isEnabled = false;
 
-		obj = Shared.CreateTank(Shared.aiObject, info, trdMobGen.GetPosition(), trdMobGen.GetRotation(), 21, 2);
+		obj = Shared.CreateTank(Shared.aiObject, info, trdMobGen.GetPosition(), trdMobGen.GetRotation(), 21, Shared.ALLIANCE_RED);
 		obj.SendMessage("SetDurability", info.durability);
 		obj.SendMessage("Tutorial");
 		state = obj.GetComponent<ObjectState>();

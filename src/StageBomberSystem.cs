@@ -77,9 +77,9 @@ public class StageBomberSystem : MonoBehaviour
             {
                 // Random offset of up to 10 on x and z around the target; the direction then
                 // points the bomber back over the target.
-                bomberPosition = objectTransform.transform.position + new Vector3(Random.Range(-10.0f, 10.0f),
+                bomberPosition = objectTransform.position + new Vector3(Random.Range(-10.0f, 10.0f),
                     0.0f, Random.Range(-10.0f, 10.0f));
-                bomberDirection = (objectTransform.transform.position - bomberPosition).normalized;
+                bomberDirection = (objectTransform.position - bomberPosition).normalized;
             }
         }
     }
@@ -197,7 +197,7 @@ public class StageBomberSystem : MonoBehaviour
             pos.y = hit.point.y;
             GameObject bomb = Instantiate(bombPrefab, pos, Quaternion.identity) as GameObject;
             // Bombs always belong to alliance 2, whoever is under them.
-            bomb.SendMessage("SetAlliance", 2);
+            bomb.SendMessage("SetAlliance", Shared.ALLIANCE_RED);
             bomb.SendMessage("SetDamage", damage);
         }
     }
