@@ -520,14 +520,6 @@ public partial class GameServer
 		return true;
 	}
 
-	User UserByNickname(string nickname)
-	{
-		foreach (User user in users.Values)
-			if (user.data.nickname == nickname)
-				return user;
-		return null;
-	}
-
 	/// <summary>
 	/// The leader invites a friend to its waiting room: the invite is kept for the friend's
 	/// account, and an online friend is told at once.
@@ -539,7 +531,7 @@ public partial class GameServer
 			return true;
 		User leader = room.Member(remote).user;
 		Defined.FriendInfo friend = leader.data.friends.Find(f => f.guid == fID);
-		User invited = friend != null ? UserByNickname(friend.nickname) : null;
+		User invited = friend != null ? AccountOf(friend.nickname) : null;
 		if (invited == null)
 		{
 			Log("invite from " + remote + " to no account: " + fID);

@@ -104,7 +104,7 @@ public partial class GameServer
 		bool preContact = userData.Count > 0 && userData[0] == PRE_CONTACT;
 		Log((preContact ? "pre-contact " : "game ") + "connection " + client);
 		if (!preContact)
-			send.JoinResult(client, RmiContext.ReliableSend, 0);
+			send.JoinResult(client, RmiContext.ReliableSend, (int)Server.Result.RESULT_OK);
 	}
 
 	void OnClientLeave(HostID client)

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: rendering, audio, animation, particle, light, camera and terrain
 // components and assets. They only hold values: nothing is drawn or heard.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -106,12 +105,9 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		bool playing = true;
-
 		public int particleCount { get { return 0; } }
 
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+		public void Stop() { }
 	}
 
 	public class Light : Behaviour

@@ -104,12 +104,5 @@ namespace UnityEngine
 			Data.ints.Remove(key);
 			Data.floats.Remove(key);
 		}
-
-		public static void DeleteAll()
-		{
-			store = new Store();
-			loadedFrom = FilePath;
-			Save();
-		}
 	}
 }

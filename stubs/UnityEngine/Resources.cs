@@ -309,7 +309,7 @@ namespace UnityEngine
 			return t;
 		}
 
-		// Gets (value null, create: make a missing [Serializable] instance) or sets a member "x" or "x[i]".
+		// Gets (get true; a missing [Serializable] instance on the way is made) or sets (get false) a member "x" or "x[i]".
 		static object Member(object target, string part, object value, bool get)
 		{
 			int br = part.IndexOf('[');

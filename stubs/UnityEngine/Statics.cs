@@ -35,8 +35,6 @@ namespace UnityEngine
 	{
 		static readonly System.Random rng = new System.Random();
 
-		public static float value { get { return (float)rng.NextDouble(); } }
-
 		// Upper bound exclusive (inclusive when min == max).
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
@@ -113,7 +111,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; } = "";
-		public static bool isPlaying { get { return true; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 
 		// Queued: done at the end of the frame.
