@@ -171,7 +171,7 @@ public class RoomTest
 			// Chat both ways, and the other's echo gives its ping.
 			server.P2PSendChatMessage("hello");
 			other.p2pSend.SendChatMessage(other.Room, RmiContext.ReliableSend, "hi");
-			Until(game, other, () => ServerData.instance.roomChat.ContainsKey(other.Host) && other.events.Contains("chat " + (int)me + " hello"), "the chat");
+			Until(game, other, () => ServerData.instance.roomChat.ContainsKey(me) && ServerData.instance.roomChat.ContainsKey(other.Host) && other.events.Contains("chat " + (int)me + " hello"), "the chat");
 			Assert.Equal("hello", ServerData.instance.roomChat[me].msg);
 			Until(game, other, () => Member(other).pingDelay > 0, "the ping");
 			Until(game, other, () => factory.ui.room.chat.lines.Contains("Rival: hi"), "the chat rows");
