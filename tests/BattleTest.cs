@@ -101,8 +101,7 @@ public class BattleTest
 				Until(game, rival, () => rival.events.Contains("Dead 21 10"), "the death");
 				if (kill < 3)
 				{
-					Until(game, rival, () => RivalTank().isAlive, "the regen");
-					Assert.Contains(rival.events, e => e.StartsWith("Regen 21 "));
+					Until(game, rival, () => RivalTank().isAlive && rival.events.Exists(e => e.StartsWith("Regen 21 ")), "the regen");
 					Assert.Equal(kill + " Kill", mode.ui.state.playerPoint.text);
 					rival.events.Clear();
 				}

@@ -219,7 +219,7 @@ public class RoomTest
 			other.WaitFor(() => other.events.Contains("UpdateInviteRoomInfo"));
 			Assert.Equal((int)Server.instance.roomHostID, other.invites.Single().roomID);
 			other.send.AcceptInvite(HostID.HostID_Server, RmiContext.ReliableSend, other.invites[0].roomID, 10001);
-			Until(game, other, () => Member(other) != null && Member(other).identifier != 0, "the friend in the room");
+			Until(game, other, () => Member(other) != null && Member(other).identifier != 0 && other.events.Exists(e => e.StartsWith("RoomInfo")), "the friend in the room");
 			Assert.Contains("RoomInfo leader " + (int)Server.instance.playerHostID + " map 1 mode 2 invite True", other.events);
 			// Team: odd slots are red (2).
 			Assert.Equal(21, Member(other).identifier);
